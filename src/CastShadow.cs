@@ -1,0 +1,18 @@
+/*
+ * Turns on shadow casting and shadow receiving for this object's renderer at start.
+ */
+using UnityEngine;
+
+public class CastShadow : MonoBehaviour
+{
+    void Start()
+    {
+        renderer.castShadows = true;
+        renderer.receiveShadows = true;
+    }
+
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class LuckyMove : MonoBehaviour {
+	private Animator animator;
+	
+	void Start () {
+	 animator = GetComponent<Animator >();
+	 animator.SetInteger("Anim2", 0);	 
+	}
+	
+	void endanim () {
+	 animator = GetComponent<Animator >();
+	 animator.SetInteger("Anim2", 0);	 
+	}
+	
+	void Update () {
+	 AnimatorStateInfo currentState = animator.GetCurrentAnimatorStateInfo(0);
+	 float progress = currentState.normalizedTime % 1;
+	 animator.SetInteger("Anim2", GameGlobal.AnimLucky);
+	}
+}

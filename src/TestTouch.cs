@@ -1,0 +1,137 @@
+using UnityEngine;
+
+public class TestTouch : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void OnMouseEnter()
+	{
+	}
+
+	private void OnMouseExit()
+	{
+	}
+
+	private void OnMouseDown()
+	{
+		if (base.name == "TextOptions_Cheats")
+		{
+			GameGlobal.LevelMaxReach = 100;
+			GameGlobal.LevelMax = 100;
+			GameGlobal.GM_ExtraBallsIN = 99;
+			GameGlobal.GM_ExtraShootgunIN = 99;
+		}
+		if (base.name == "Button_Sound_FX")
+		{
+			UnityEngine.Application.LoadLevel("test");
+		}
+		if (base.name == "Bouton_Play")
+		{
+			UnityEngine.Application.LoadLevel("newmap");
+		}
+		if (base.name == "Bouton_Options")
+		{
+			UnityEngine.Application.LoadLevel("options");
+		}
+		if (base.name == "Options_Back")
+		{
+			UnityEngine.Application.LoadLevel("title");
+		}
+		if (base.name == "TextOptions_Credits")
+		{
+			UnityEngine.Application.LoadLevel("credits");
+		}
+		if (base.name == "Credits_Back")
+		{
+			UnityEngine.Application.LoadLevel("options");
+		}
+		if (base.name == "Bouton_GameCenter")
+		{
+			UnityEngine.Application.LoadLevel("test");
+		}
+		if (base.name == "TextOptions_Control")
+		{
+			if (GameGlobal.GM_Control == 0)
+			{
+				GameGlobal.GM_Control = 1;
+			}
+			else
+			{
+				GameGlobal.GM_Control = 0;
+			}
+			OptionsScript.ChangeOptions();
+		}
+		if (base.name == "TextOptions_Music")
+		{
+			if (GameGlobal.GM_Music == 0)
+			{
+				GameGlobal.GM_Music = 1;
+			}
+			else
+			{
+				GameGlobal.GM_Music = 0;
+			}
+			OptionsScript.ChangeOptions();
+		}
+		if (base.name == "TextOptions_Sound")
+		{
+			if (GameGlobal.GM_Sound == 0)
+			{
+				GameGlobal.GM_Sound = 1;
+			}
+			else
+			{
+				GameGlobal.GM_Sound = 0;
+			}
+			if (GameGlobal.GM_Sound == 0)
+			{
+				UnityEngine.AudioListener.pause = true;
+			}
+			else
+			{
+				UnityEngine.AudioListener.pause = false;
+			}
+			OptionsScript.ChangeOptions();
+			GameGlobal.SaveProgress();
+		}
+		if (base.name == "TextOptions_Language")
+		{
+			GameGlobal.GM_Language++;
+			if (GameGlobal.GM_Language > 4)
+			{
+				GameGlobal.GM_Language = 0;
+			}
+			OptionsScript.ChangeOptions();
+		}
+		if (base.name == "TextOptions_reset")
+		{
+			GameGlobal.GM_Reset_Flag = 1;
+		}
+		if (base.name == "TextOptions_reset_no")
+		{
+			GameGlobal.GM_Reset_Flag = 2;
+		}
+		if (base.name == "TextOptions_reset_yes")
+		{
+			GameGlobal.CurrentLevel = 0;
+			GameGlobal.LevelMax = 100;
+			GameGlobal.LevelMaxReach = GameGlobal.CurrentLevel - 1;
+			GameGlobal.AnimLucky = 0;
+			GameGlobal.LevelMax = 100;
+			GameGlobal.LevelScore = 0;
+			GameGlobal.CurrentLevelStars = 0;
+			for (int i = 0; i < 1000; i++)
+			{
+				GameGlobal.LevelStars[i] = 0;
+				GameGlobal.LevelHighScore[i] = 0;
+			}
+			GameGlobal.GM_Control = 0;
+			GameGlobal.Scene_count = 0;
+			GameGlobal.FlagReplayInGame = 0;
+			GameGlobal.SaveProgress();
+			GameGlobal.GM_Reset_Flag = 2;
+		}
+	}
+}

@@ -1,0 +1,246 @@
+using System.Collections;
+using UnityEngine;
+
+public class buttontouch : MonoBehaviour
+{
+	private float timer;
+
+	private Vector3 _lastposition;
+
+	private static bool firstStart = true;
+
+	private IEnumerator LoadLevelWithIndicator(string level)
+	{
+		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
+		yield return new WaitForSeconds(0f);
+		Application.LoadLevel(level);
+		yield break;
+	}
+
+	private void PlayLevel()
+	{
+		if (GameGlobal.CurrentLevel != 100)
+		{
+			base.StartCoroutine(this.LoadLevelWithIndicator("Level-" + GameGlobal.CurrentLevel.ToString("d3")));
+		}
+		else
+		{
+			Application.LoadLevel("credits2");
+		}
+	}
+
+	private void Start()
+	{
+		if (buttontouch.firstStart)
+		{
+			buttontouch.firstStart = false;
+		}
+		Handheld.StopActivityIndicator();
+	}
+
+	private void Update()
+	{
+		Vector3 vector = Camera.main.ScreenToViewportPoint(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.timer = 0f;
+			this._lastposition = vector;
+		}
+		else if (Input.GetMouseButton(0))
+		{
+			this.timer += Time.deltaTime;
+			if (Mathf.Abs(vector.x - this._lastposition.x) > 0.001f)
+			{
+				this.timer = 0f;
+			}
+		}
+		FacebookMenu.UpdateAllButtons();
+	}
+
+	private void OnMouseDown()
+	{
+		if (base.name == "__InAppShop_1")
+		{
+			base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+		}
+		if (base.name == "__InAppShop_2")
+		{
+			base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+		}
+	}
+
+	private void OnMouseExit()
+	{
+		if (base.name == "__InAppShop_1")
+		{
+			base.transform.localScale = new Vector3(1f, 1f, 1f);
+		}
+		if (base.name == "__InAppShop_2")
+		{
+			base.transform.localScale = new Vector3(1f, 1f, 1f);
+		}
+	}
+
+	private void OnMouseUp()
+	{
+		if (this.timer > 0.02f && base.name == "__InAppShop_1")
+		{
+			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			InAppManager.PurchaseItem(0);
+		}
+		if (this.timer > 0.02f && base.name == "__InAppShop_2")
+		{
+			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			InAppManager.PurchaseItem(1);
+		}
+		if (base.name == "GUI_Facebook_JoinUS")
+		{
+			UnityEngine.Application.OpenURL("http://www.facebook.com/examplestudio");
+			ASE_Flurry.LogEvent("JOIN_US");
+		}
+		if (base.name == "GUI_SOCIAL")
+		{
+			MapGeneration.FlagDesactiveTouch = 1;
+			GameObject gameObject = GameObject.Find("GUI Camera");
+			gameObject.camera.transform.localPosition = new Vector3(-27.89f, -10.34882f, -310f);
+		}
+		if (base.name == "GUI_Shop")
+		{
+			MapGeneration.FlagDesactiveTouch = 1;
+			GameObject gameObject2 = GameObject.Find("GUI Camera");
+			gameObject2.camera.transform.localPosition = new Vector3(-27.89f, -19.89526f, -310f);
+			MapGeneration.CameraShopX.SetActive(true);
+			MapGeneration.GO_MainCameraScrollX.SetActive(false);
+			MapGeneration.GO_ShopCameraScrollX.SetActive(true);
+		}
+		if (base.name == "GUI_back_2")
+		{
+			MapGeneration.FlagDesactiveTouch = 0;
+			GameObject gameObject3 = GameObject.Find("GUI Camera");
+			gameObject3.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
+		}
+		if (base.name == "GUI_back_3")
+		{
+			MapGeneration.FlagDesactiveTouch = 0;
+			GameObject gameObject4 = GameObject.Find("GUI Camera");
+			gameObject4.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
+			MapGeneration.CameraShopX.SetActive(false);
+			MapGeneration.GO_MainCameraScrollX.SetActive(true);
+			MapGeneration.GO_ShopCameraScrollX.SetActive(false);
+		}
+		if (GameGlobal.GM_ExtraBallsIN > 0 && base.name == "GUI_Bonus1")
+		{
+			if (MapGeneration.BonusAnimator.GetInteger("BonusSelection") != 1)
+			{
+				GameGlobal.Flag_ExtaBalls = 1;
+				MapGeneration.BonusAnimator.SetInteger("BonusSelection", 1);
+				ASE_Flurry.LogEvent("USE_EXTRABALL");
+			}
+			else
+			{
+				GameGlobal.Flag_ExtaBalls = 0;
+				MapGeneration.BonusAnimator.SetInteger("BonusSelection", 0);
+				ASE_Flurry.LogEvent("USE_WINCHESTER");
+			}
+		}
+		if (GameGlobal.GM_ExtraShootgunIN > 0 && base.name == "GUI_Bonus2")
+		{
+			if (MapGeneration.BonusAnimator.GetInteger("BonusSelection") != 2)
+			{
+				GameGlobal.Flag_ExtraShootgun = 1;
+				MapGeneration.BonusAnimator.SetInteger("BonusSelection", 2);
+			}
+			else
+			{
+				GameGlobal.Flag_ExtraShootgun = 0;
+				MapGeneration.BonusAnimator.SetInteger("BonusSelection", 0);
+			}
+		}
+		if (base.name == "GUI_Menu_Niveau")
+		{
+			GameGlobal.CurrentLevel--;
+			if (GameGlobal.CurrentLevel < 0)
+			{
+				GameGlobal.CurrentLevel = 0;
+			}
+		}
+		if (base.name == "GUI_Menu_Choix_Niveau")
+		{
+			GameGlobal.CurrentLevel++;
+			if (GameGlobal.CurrentLevel > 100)
+			{
+				GameGlobal.CurrentLevel = 100;
+			}
+		}
+		if (base.name == "GUI_PAUSE")
+		{
+			InGame_Script.Pause = 1;
+			InGame_Script.pauseCnt = 0;
+		}
+		if (base.name == "GUI_PAUSE_RETURN")
+		{
+			InGame_Script.Pause = 0;
+			InGame_Script.ExitPause = 0;
+			InGame_Script.waiting_pause = 0.5f;
+		}
+		if (base.name == "GUI_Play")
+		{
+			InGame_Script.pauseCnt = 0;
+			if (GameGlobal.CurrentLevel > 99)
+			{
+				GameGlobal.CurrentLevel--;
+			}
+			this.PlayLevel();
+			ASE_Flurry.LogEvent("PLAY_BUTTON");
+		}
+		if (base.name == "GUI_back")
+		{
+			UnityEngine.Application.LoadLevel("title");
+		}
+		if (base.name == "GUI_WIN_BUTTON_NEXT")
+		{
+			GameGlobal.CurrentLevel++;
+			this.PlayLevel();
+			ASE_Flurry.LogEvent("NEXT_LEVEL_BUTTON");
+		}
+		if (base.name == "GUI_WIN_BUTTON_MENU")
+		{
+			InGame_Script.pauseCnt = 0;
+			UnityEngine.Application.LoadLevel("newmap");
+		}
+		if (base.name == "GUI_WIN_BUTTON_REPLAY")
+		{
+			InGame_Script.pauseCnt = 0;
+			GameGlobal.FlagReplayInGame = 1;
+			UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
+			ASE_Flurry.LogEvent("RELOAD_LEVEL_BUTTON_" + (GameGlobal.CurrentLevel + 1));
+		}
+		if (base.name == "GUI_Facebook_Login")
+		{
+			FacebookMenu.ToggleLoginLogout();
+			ASE_Flurry.LogEvent("LOGIN_FACEBOOK_BUTTON");
+		}
+		if (base.name == "GUI_Facebook_Invitation")
+		{
+			if (ASE_Facebook.IsConnected())
+			{
+				ASE_Facebook.InviteFriends("Invitation", "Hello les amis", string.Empty);
+			}
+			ASE_Flurry.LogEvent("INVITATION_FACEBOOK_BUTTON");
+		}
+		if (base.name == "GUI_Facebook_Share")
+		{
+			if (ASE_Facebook.IsConnected())
+			{
+				ASE_Facebook.Publish("Best Shooter in the West", " ", "Play now!", "http://www.facebook.com/examplestudio", "http://www.studio.example/LLS/Icon.jpg");
+			}
+			ASE_Flurry.LogEvent("SHARE_FACEBOOK_BUTTON");
+		}
+		if (base.name == "GUI_Facebook_LeaderBoard")
+		{
+			ASE_Flurry.LogEvent("LEADERBOARD_BUTTON");
+			VSSocial.ShowLeaderboardUI();
+		}
+	}
+}
