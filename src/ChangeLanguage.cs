@@ -19,7 +19,19 @@ public class ChangeLanguage : MonoBehaviour
     {
         string contents = string.Empty;
         TextAsset textFile;
-        
+        // The resource holds 1 when the cheats are on; they do what the Options cheat button does.
+        textFile = Resources.Load("CheatCodes") as TextAsset;
+        if (textFile != null)
+        {
+            contents = textFile.text.Trim();
+            if (contents == "1")
+            {
+                GameGlobal.LevelMaxReach = 100;
+                GameGlobal.LevelMax = 100;
+                GameGlobal.GM_ExtraBallsIN = 99;
+                GameGlobal.GM_ExtraShootgunIN = 99;
+            }
+        }
      }
 
     /* LOAD LANGUAGE CONFIG */
@@ -27,7 +39,17 @@ public class ChangeLanguage : MonoBehaviour
     {
         string contents = string.Empty;
         TextAsset textFile;
-        
+        // One 0 or 1 per language, in the order fr, en, de, es, it; 1 means enabled.
+        textFile = Resources.Load("LanguageConfig") as TextAsset;
+        if (textFile != null)
+        {
+            contents = textFile.text;
+            string[] values = contents.Split(new char[] { ' ', '\t', '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < values.Length && i < 5; i++)
+            {
+                GameGlobal.langConfig[i] = int.Parse(values[i]);
+            }
+        }
     }
 
     /* CHANGE TEXT MULTILANGAGES */
