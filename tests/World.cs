@@ -11,6 +11,7 @@ static class World
 	{
 		foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject))) UnityEngine.Object.DestroyImmediate(go);
 		PlayerPrefs.DeleteAll();
+		Application.loadedLevelName = "";
 		Input.mouseHeld = false;
 		Input.keys.Clear();
 		Unibiller.onPurchaseCompleteEvent = null;
@@ -68,12 +69,19 @@ static class World
 	}
 
 	// The cameras and the social panel that the menus' buttons use.
-	public static void Menu()
+	public static FacebookMenu Menu()
 	{
 		Add<Camera>("Main Camera").tag = "MainCamera";
 		Add<Camera>("GUI Camera");
-		Add<FacebookMenu>("FacebookMenu");
-		Frames();
+		return Add<FacebookMenu>("FacebookMenu");
+	}
+
+	// Counts the active objects of that name.
+	public static int Count(string name)
+	{
+		int count = 0;
+		foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject))) if (go.name == name && go.activeInHierarchy) count++;
+		return count;
 	}
 
 	public static void Buttons(params string[] names)
@@ -102,8 +110,6 @@ static class World
 		map.CameraShop = new GameObject("CameraShop");
 		map.GO_MainCameraScroll = new GameObject("MainCameraScroll");
 		map.GO_ShopCameraScroll = new GameObject("ShopCameraScroll");
-		map.rx = 1f;
-		map.ry = 1f;
 		foreach (string label in new[] { "GUI_Text_TotalStars", "GUI_Map_Score", "GUI_Map_Level", "GUI_Map_Level_Text", "GUI_Text_Bonus1", "GUI_Text_Bonus2" }) LevelScene.Label(label);
 		return map;
 	}
