@@ -128,7 +128,6 @@ public class LevelTests
 		Assert.Equal(3, InGame_Script.MeshDynamiteValue);
 		Assert.Equal(0f, near.rigidbody2D.velocity.y);
 
-		HingeJoint2D hinge = LevelScene.Body("Hinged", "Untagged", new Vector3(3f, 0f, 0f)).AddComponent<HingeJoint2D>();
 		HingeJoint2D chain = LevelScene.Make("Chain", new Vector3(3f, 1.6f, 0f)).AddComponent<HingeJoint2D>();
 		chain.tag = "ChaineX";
 		chain.gameObject.AddComponent<BoxCollider2D>();
@@ -136,6 +135,7 @@ public class LevelTests
 		kept.tag = "DontBreak";
 		HingeJoint2D keptHinge = LevelScene.Body("KeptHinged", "Untagged", new Vector3(3f, -0.5f, 0f)).AddComponent<HingeJoint2D>();
 		keptHinge.transform.parent = kept.transform;
+		HingeJoint2D hinge = LevelScene.Body("Hinged", "Untagged", new Vector3(3f, 0f, 0f)).AddComponent<HingeJoint2D>();
 		GameObject still = LevelScene.Make("Still", Vector3.zero);
 		still.tag = "DontTouchHere";
 		GameObject spared = LevelScene.Body("Spared", "Untagged", new Vector3(2.5f, 0f, 0f));
