@@ -25,7 +25,7 @@ public class LevelScene
 		return go;
 	}
 
-	public static Animator Animated(string name)
+	static Animator Animated(string name)
 	{
 		return new GameObject(name).AddComponent<Animator>();
 	}
@@ -55,7 +55,7 @@ public class LevelScene
 	}
 
 	// An inactive effect template, which the scripts clone and activate.
-	public static GameObject Particle(string name)
+	static GameObject Particle(string name)
 	{
 		GameObject go = new GameObject(name);
 		go.AddComponent<ParticleSystem>();

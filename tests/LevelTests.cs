@@ -38,9 +38,9 @@ public class LevelTests
 		World.Frames();
 		Assert.True(scene.MainCamera.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("InGameCameraIDLE"));
 		Assert.Equal(0, GameGlobal.FlagReplayInGame);
-		Assert.Equal("37", World.Text("GUI_LevelShow"));
-		Assert.Equal("1500", World.Text("GUI_BestScore"));
-		Assert.Equal("Knock down 1", World.Text("GUI_Can_Goal"));
+		Assert.Equal("37", LevelScene.Text("GUI_LevelShow"));
+		Assert.Equal("1500", LevelScene.Text("GUI_BestScore"));
+		Assert.Equal("Knock down 1", LevelScene.Text("GUI_Can_Goal"));
 		Assert.Equal(4, LevelValue.balls);
 		Assert.Equal(1, GameGlobal.GM_ExtraBallsIN);
 		Assert.Equal(1, LevelValue.winchesterOk);
@@ -76,7 +76,7 @@ public class LevelTests
 		World.Frames();
 		Shoot(scene, -3.5f, 0f);
 		Assert.Equal("shot", Played(scene));
-		Assert.Equal("...", World.Text("GUI_Can_Status"));
+		Assert.Equal("...", LevelScene.Text("GUI_Can_Status"));
 		Assert.Equal(1, Int(scene.Game.StatusChange, "StatusGame"));
 		Assert.Equal(5, World.Count("BallShoot(Clone)"));
 		Assert.Equal(2, LevelValue.balls);
@@ -156,7 +156,7 @@ public class LevelTests
 		World.Frames();
 		Assert.Equal(new Color(0f, 1f, 0f, 1f), scene.Cans[0].GetComponent<SpriteRenderer>().color);
 		Assert.Equal(100, InGame_Script.InGameTouchedCan);
-		Assert.Equal("1/2", World.Text("GUI_Can_Turn"));
+		Assert.Equal("1/2", LevelScene.Text("GUI_Can_Turn"));
 		Assert.Equal(1, scene.Cans[0].GetComponentInChildren<Animator>().GetInteger("CanTutorial"));
 		World.Frames();
 		Assert.Equal(100, InGame_Script.InGameTouchedCan);
@@ -171,7 +171,7 @@ public class LevelTests
 		scene.Cans[1].transform.eulerAngles = new Vector3(0f, 0f, 350f);
 		scene.Cans[4].tag = "CanExplose";
 		World.Frames();
-		Assert.Equal("2/4", World.Text("GUI_Can_Turn"));
+		Assert.Equal("2/4", LevelScene.Text("GUI_Can_Turn"));
 	}
 
 	static Collision2D Hit(float speed, float x, float y)
@@ -186,9 +186,9 @@ public class LevelTests
 		scene.Cans[0].SendMessage("OnCollisionEnter2D", Hit(2f, 0f, 0f));
 		Assert.Equal(10, InGame_Script.InGameTouchedCan);
 		Assert.Equal("score", Played(scene));
-		Assert.Equal("10", World.Text("GUI_Score"));
-		Assert.Equal("score:10", World.Text("GUI_score_end"));
-		Assert.Equal("best score:10", World.Text("GUI_highscore_end"));
+		Assert.Equal("10", LevelScene.Text("GUI_Score"));
+		Assert.Equal("score:10", LevelScene.Text("GUI_score_end"));
+		Assert.Equal("best score:10", LevelScene.Text("GUI_highscore_end"));
 		Assert.Equal(1, World.Count("BallShootHit(Clone)"));
 		InGameScoreCollision glass = LevelScene.Body("Glass", "Untagged", new Vector3(1f, 1f, 0f)).AddComponent<InGameScoreCollision>();
 		glass.ExplodeAfterVelocity = 3f;
@@ -214,7 +214,7 @@ public class LevelTests
 		InGame_Script.AllCanOkFlag = 1;
 		scene.Cans[0].SendMessage("OnCollisionEnter2D", Hit(2f, 0f, 0f));
 		Assert.Equal(0, InGame_Script.InGameTouchedCan);
-		Assert.Equal("0", World.Text("GUI_Score"));
+		Assert.Equal("0", LevelScene.Text("GUI_Score"));
 	}
 
 	static GameObject Sack(int node, float x, bool body)
@@ -259,7 +259,7 @@ public class LevelTests
 		Shoot(scene, 0f, 0f);
 		World.Frames(50);
 		Assert.Equal(1, InGame_Script.AllCanOkFlag);
-		Assert.Equal("+2000", World.Text("GUI_Can_BonusBall"));
+		Assert.Equal("+2000", LevelScene.Text("GUI_Can_BonusBall"));
 		Assert.Equal(2300, GameGlobal.LevelHighScore[0]);
 		Assert.Equal(3, GameGlobal.LevelStars[0]);
 		Assert.Equal(0, GameGlobal.LevelMaxReach);
@@ -267,7 +267,7 @@ public class LevelTests
 		Assert.Equal(1, Int(scene.MainCamera.gameObject, "WinGame"));
 		Assert.Equal(3, Int(scene.Game.Final3Stars, "WinStars"));
 		World.Frames(150);
-		Assert.Equal("your turn, cowboy", World.Text("GUI_Can_Status"));
+		Assert.Equal("your turn, cowboy", LevelScene.Text("GUI_Can_Status"));
 
 		scene = Level(1, 2000, new Vector3(-5f, 0f, 0f));
 		Shoot(scene, 6f, -3f);

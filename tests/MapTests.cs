@@ -19,18 +19,18 @@ public class MapTests
 		MapGeneration map = World.Map();
 		World.Frames();
 		Assert.Equal(100, World.Count("Line") - 1);
-		Assert.Equal("6", World.Text("GUI_Text_TotalStars"));
+		Assert.Equal("6", LevelScene.Text("GUI_Text_TotalStars"));
 		Assert.Equal(3, GameObject.Find("Step-0").GetComponentsInChildren<Animator>().Length);
 		Assert.Single(GameObject.Find("Step-1").GetComponentsInChildren<Animator>());
-		Assert.Equal("42", World.Text("Gui_41"));
+		Assert.Equal("42", LevelScene.Text("Gui_41"));
 		Assert.Equal(Color.white, GameObject.Find("Step-0").GetComponentInChildren<SpriteRenderer>().color);
 		Assert.Equal(new Color(0.66f, 0.66f, 0.066f, 0.66f), GameObject.Find("Step-50").GetComponentInChildren<SpriteRenderer>().color);
 		Assert.Equal(1000f, GameObject.Find("Step-50").GetComponentInChildren<LineRenderer>().GetPosition(1).x);
-		Assert.Equal("3", World.Text("GUI_Map_Level"));
-		Assert.Equal("1200", World.Text("GUI_Map_Score"));
-		Assert.Equal("*Phrase du niveau 3*", World.Text("GUI_Map_Level_Text"));
+		Assert.Equal("3", LevelScene.Text("GUI_Map_Level"));
+		Assert.Equal("1200", LevelScene.Text("GUI_Map_Score"));
+		Assert.Equal("*Phrase du niveau 3*", LevelScene.Text("GUI_Map_Level_Text"));
 		Assert.Equal(2, map.MapStarsAnimator.GetInteger("StarsValue"));
-		Assert.Equal("4", World.Text("GUI_Text_Bonus1"));
+		Assert.Equal("4", LevelScene.Text("GUI_Text_Bonus1"));
 		World.Frames(100);
 		MapGeneration.ChangeMap();
 		Assert.Equal(40f, map.LuckyLuke.transform.position.x);
@@ -150,7 +150,7 @@ public class MapTests
 		World.Frames();
 		Assert.True(ASE_Facebook.IsConnected());
 		Assert.False(menu.InviteBtn.activeSelf);
-		Assert.Equal("Facebook\nLogin", World.Text("GUI_Facebook_Login"));
+		Assert.Equal("Facebook\nLogin", LevelScene.Text("GUI_Facebook_Login"));
 		World.Release("GUI_SOCIAL");
 		Assert.Equal(-10.34882f, GUICamera.y);
 		Assert.Equal(1, MapGeneration.FlagDesactiveTouch);
@@ -158,7 +158,7 @@ public class MapTests
 		Assert.Contains("Flurry: LOGIN_FACEBOOK_BUTTON", log);
 		Assert.True(menu.InviteBtn.activeSelf);
 		Assert.True(menu.ShareBtn.activeSelf);
-		Assert.Equal("Facebook\nLogout", World.Text("GUI_Facebook_Login"));
+		Assert.Equal("Facebook\nLogout", LevelScene.Text("GUI_Facebook_Login"));
 		log = World.Log(() => { World.Release("GUI_Facebook_Invitation"); World.Release("GUI_Facebook_Share"); World.Release("GUI_Facebook_JoinUS"); });
 		Assert.Contains("Facebook: invite Invitation", log);
 		Assert.Contains("Facebook: publish", log);
@@ -189,9 +189,9 @@ public class MapTests
 	public void J13_Shop()
 	{
 		Shop();
-		Assert.Equal("$0.99", World.Text("GUI_InApp_Text_Price_1"));
-		Assert.Equal("extra balls x3", World.Text("GUI_InApp_Text_Sub_1"));
-		Assert.Equal("winchester x3", World.Text("GUI_InApp_Text_Sub_2"));
+		Assert.Equal("$0.99", LevelScene.Text("GUI_InApp_Text_Price_1"));
+		Assert.Equal("extra balls x3", LevelScene.Text("GUI_InApp_Text_Sub_1"));
+		Assert.Equal("winchester x3", LevelScene.Text("GUI_InApp_Text_Sub_2"));
 		Assert.Equal(-19.89526f, GUICamera.y);
 		Assert.NotNull(GameObject.Find("CameraShop"));
 		string log = World.Log(() =>

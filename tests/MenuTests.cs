@@ -66,10 +66,10 @@ public class MenuTests
 		GameGlobal.GM_Music = 0;
 		GameGlobal.GM_Control = 0;
 		Options();
-		Assert.Equal("on", World.Text("TextOptions_Sound_var"));
+		Assert.Equal("on", LevelScene.Text("TextOptions_Sound_var"));
 		World.Press("TextOptions_Sound");
 		Assert.True(AudioListener.pause);
-		Assert.Equal("off", World.Text("TextOptions_Sound_var"));
+		Assert.Equal("off", LevelScene.Text("TextOptions_Sound_var"));
 		Assert.True(PlayerPrefs.HasKey("GM_Sound"));
 		Assert.Equal(0, PlayerPrefs.GetInt("GM_Sound"));
 		World.Press("TextOptions_Music");
@@ -77,8 +77,8 @@ public class MenuTests
 		Assert.Equal(1, GameGlobal.GM_Music);
 		Assert.Equal(1, GameGlobal.GM_Control);
 		World.Press("TextOptions_Language");
-		Assert.Equal("Deutsch", World.Text("TextOptions_Language_var"));
-		Assert.Equal("aus", World.Text("TextOptions_Sound_var"));
+		Assert.Equal("Deutsch", LevelScene.Text("TextOptions_Language_var"));
+		Assert.Equal("aus", LevelScene.Text("TextOptions_Sound_var"));
 		World.Press("TextOptions_Sound");
 		Assert.False(AudioListener.pause);
 	}
@@ -137,12 +137,12 @@ public class MenuTests
 		File.WriteAllText(Path.Combine(Resources, "LanguageConfig.txt"), "0 0 0 0 1");
 		try { World.Frames(); }
 		finally { File.WriteAllText(Path.Combine(Resources, "LanguageConfig.txt"), "1 1 1 1 1\n"); }
-		Assert.Equal("Gioca", World.Text("GUI_PLAY"));
-		Assert.Equal("Effetti sonori", World.Text("TextOptions_Sound"));
+		Assert.Equal("Gioca", LevelScene.Text("GUI_PLAY"));
+		Assert.Equal("Effetti sonori", LevelScene.Text("TextOptions_Sound"));
 		GameGlobal.langConfig = new int[] { 1, 1, 1, 1, 1, 1, 1, 1 };
 		GameGlobal.GM_Language = 0;
 		ChangeLanguage.Change();
-		Assert.Equal("Jouer", World.Text("GUI_PLAY"));
+		Assert.Equal("Jouer", LevelScene.Text("GUI_PLAY"));
 	}
 
 	[Theory]
@@ -157,7 +157,7 @@ public class MenuTests
 		GameGlobal.GM_Language = language;
 		ChangeLanguage.Change();
 		Assert.Equal(expected, GameGlobal.GM_Language);
-		Assert.Equal(new[] { "Jouer", "Play", "Spielen", "Jugar", "Gioca" }[expected], World.Text("GUI_PLAY"));
+		Assert.Equal(new[] { "Jouer", "Play", "Spielen", "Jugar", "Gioca" }[expected], LevelScene.Text("GUI_PLAY"));
 	}
 
 	[Fact]
@@ -167,10 +167,10 @@ public class MenuTests
 		LevelScene.Label("GUI_PLAY");
 		GameGlobal.GM_Language = 3;
 		ChangeLanguage.VsChangeTextMulti("GUI_PLAY", "menu", "", "", "", "");
-		Assert.Equal("*T*menu*T*", World.Text("GUI_PLAY"));
+		Assert.Equal("*T*menu*T*", LevelScene.Text("GUI_PLAY"));
 		GameGlobal.GM_Language = 0;
 		ChangeLanguage.VsChangeTextMulti("GUI_PLAY", "menu", "", "", "", "");
-		Assert.Equal("menu", World.Text("GUI_PLAY"));
+		Assert.Equal("menu", LevelScene.Text("GUI_PLAY"));
 	}
 
 	[Fact]

@@ -50,14 +50,6 @@ static class World
 	public static void Press(string name) { GameObject.Find(name).SendMessage("OnMouseDown"); }
 	public static void Release(string name) { GameObject.Find(name).SendMessage("OnMouseUp"); }
 
-	public static void Click(string name)
-	{
-		Press(name);
-		Release(name);
-	}
-
-	public static string Text(string label) { return LevelScene.Text(label); }
-
 	public static string Log(Action action)
 	{
 		TextWriter old = Console.Out;

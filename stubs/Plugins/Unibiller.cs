@@ -4,7 +4,7 @@ using System;
 using System.Text.Json;
 using UnityEngine;
 
-public enum UnibillState { SUCCESS, CRITICAL_ERROR }
+public enum UnibillState { SUCCESS }
 
 public class PurchasableItem
 {
