@@ -12,7 +12,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Application.LoadLevel("Level-001");
+		Application.LoadLevel("Level-000");
 		LevelScene scene = LevelScene.Build(3, 2000, new Vector3(-1f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(1f, 0f, 0f));
 		Engine.RunFrame(0.02f);
 		int level = GameGlobal.CurrentLevel;

@@ -22,7 +22,7 @@ public class buttontouch : MonoBehaviour
 	{
 		if (GameGlobal.CurrentLevel != 100)
 		{
-			base.StartCoroutine(this.LoadLevelWithIndicator("Level-" + (GameGlobal.CurrentLevel + 1).ToString("d3")));
+			base.StartCoroutine(this.LoadLevelWithIndicator("Level-" + GameGlobal.CurrentLevel.ToString("d3")));
 		}
 		else
 		{

@@ -6,7 +6,7 @@ public class LevelTests
 	static LevelScene Level(int balls, int bestScore, params Vector3[] cans)
 	{
 		World.Reset();
-		Application.LoadLevel("Level-001");
+		Application.LoadLevel("Level-000");
 		LevelScene scene = LevelScene.Build(balls, bestScore, cans);
 		World.Frames();
 		return scene;
@@ -357,15 +357,15 @@ public class LevelTests
 		World.Menu();
 		World.Buttons("GUI_WIN_BUTTON_NEXT", "GUI_WIN_BUTTON_MENU", "GUI_WIN_BUTTON_REPLAY");
 		World.Frames();
-		Application.LoadLevel("Level-005");
+		Application.LoadLevel("Level-004");
 		GameGlobal.CurrentLevel = 4;
 		World.Release("GUI_WIN_BUTTON_REPLAY");
-		Assert.Equal("Level-005", Application.loadedLevelName);
+		Assert.Equal("Level-004", Application.loadedLevelName);
 		Assert.Equal(1, GameGlobal.FlagReplayInGame);
 		World.Release("GUI_WIN_BUTTON_MENU");
 		Assert.Equal("newmap", Application.loadedLevelName);
 		World.Release("GUI_WIN_BUTTON_NEXT");
 		World.Frames();
-		Assert.Equal("Level-006", Application.loadedLevelName);
+		Assert.Equal("Level-005", Application.loadedLevelName);
 	}
 }

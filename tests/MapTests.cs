@@ -54,7 +54,7 @@ public class MapTests
 		World.Release("GUI_Play");
 		Assert.True(Handheld.indicatorShown);
 		World.Frames();
-		Assert.Equal("Level-002", Application.loadedLevelName);
+		Assert.Equal("Level-001", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -73,7 +73,7 @@ public class MapTests
 		Assert.Equal(100, GameGlobal.CurrentLevel);
 		World.Release("GUI_Play");
 		World.Frames();
-		Assert.Equal("Level-100", Application.loadedLevelName);
+		Assert.Equal("Level-099", Application.loadedLevelName);
 	}
 
 	static GameObject Scroll<T>(float right) where T : MonoBehaviour, new()
