@@ -3,7 +3,8 @@
  * and gun radius. Load_Level_State, called from InGame_Script.Start, copies them into the statics
  * that InGame_Script reads and resets the level state that is shared through InGame_Script's
  * statics, so a replay or the next level starts fresh. It also applies the bonuses chosen on the
- * map: one extra ball, and the winchester, each taken from the player's stock.
+ * map: one extra ball, and the winchester, each taken from the player's stock at the next level
+ * start only.
  */
 using UnityEngine;
 
@@ -46,10 +47,12 @@ public class LevelValue : MonoBehaviour {
 		if (GameGlobal.Flag_ExtaBalls == 1 && GameGlobal.GM_ExtraBallsIN > 0) {
 			balls++;
 			GameGlobal.GM_ExtraBallsIN--;
+			GameGlobal.Flag_ExtaBalls = 0;
 		}
 		if (GameGlobal.Flag_ExtraShootgun == 1 && GameGlobal.GM_ExtraShootgunIN > 0) {
 			winchesterOk = 1;
 			GameGlobal.GM_ExtraShootgunIN--;
+			GameGlobal.Flag_ExtraShootgun = 0;
 		} else {
 			winchesterOk = 0;
 		}

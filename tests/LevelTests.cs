@@ -59,11 +59,28 @@ public class LevelTests
 		GameGlobal.Flag_ExtaBalls = 1;
 		GameGlobal.GM_ExtraBallsIN = 0;
 		GameGlobal.GM_ExtraShootgunIN = 3;
-		LevelScene.Build(3, 2000, Vector3.zero);
-		World.Frames();
+		StartLevel();
 		Assert.Equal(3, LevelValue.balls);
 		Assert.Equal(0, LevelValue.winchesterOk);
 		Assert.Equal(3, GameGlobal.GM_ExtraShootgunIN);
+		// a choice on the map covers the next level start only
+		GameGlobal.GM_ExtraBallsIN = 2;
+		GameGlobal.Flag_ExtraShootgun = 1;
+		StartLevel();
+		Assert.Equal(4, LevelValue.balls);
+		Assert.Equal(1, LevelValue.winchesterOk);
+		StartLevel();
+		Assert.Equal(3, LevelValue.balls);
+		Assert.Equal(0, LevelValue.winchesterOk);
+		Assert.Equal(1, GameGlobal.GM_ExtraBallsIN);
+		Assert.Equal(2, GameGlobal.GM_ExtraShootgunIN);
+	}
+
+	static void StartLevel()
+	{
+		foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject))) UnityEngine.Object.DestroyImmediate(go);
+		LevelScene.Build(3, 2000, Vector3.zero);
+		World.Frames();
 	}
 
 	[Fact]
