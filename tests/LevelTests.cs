@@ -78,7 +78,7 @@ public class LevelTests
 
 	static void StartLevel()
 	{
-		foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject))) UnityEngine.Object.DestroyImmediate(go);
+		Application.LoadLevel("Level-000");
 		LevelScene.Build(3, 2000, Vector3.zero);
 		World.Frames();
 	}
