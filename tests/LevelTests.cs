@@ -6,6 +6,11 @@ public class LevelTests
 	static LevelScene Level(int balls, int bestScore, params Vector3[] cans)
 	{
 		World.Reset();
+		return StartLevel(balls, bestScore, cans);
+	}
+
+	static LevelScene StartLevel(int balls, int bestScore, params Vector3[] cans)
+	{
 		Application.LoadLevel("Level-000");
 		LevelScene scene = LevelScene.Build(balls, bestScore, cans);
 		World.Frames();
@@ -59,28 +64,21 @@ public class LevelTests
 		GameGlobal.Flag_ExtaBalls = 1;
 		GameGlobal.GM_ExtraBallsIN = 0;
 		GameGlobal.GM_ExtraShootgunIN = 3;
-		StartLevel();
+		StartLevel(3, 2000, Vector3.zero);
 		Assert.Equal(3, LevelValue.balls);
 		Assert.Equal(0, LevelValue.winchesterOk);
 		Assert.Equal(3, GameGlobal.GM_ExtraShootgunIN);
 		// a choice on the map covers the next level start only
 		GameGlobal.GM_ExtraBallsIN = 2;
 		GameGlobal.Flag_ExtraShootgun = 1;
-		StartLevel();
+		StartLevel(3, 2000, Vector3.zero);
 		Assert.Equal(4, LevelValue.balls);
 		Assert.Equal(1, LevelValue.winchesterOk);
-		StartLevel();
+		StartLevel(3, 2000, Vector3.zero);
 		Assert.Equal(3, LevelValue.balls);
 		Assert.Equal(0, LevelValue.winchesterOk);
 		Assert.Equal(1, GameGlobal.GM_ExtraBallsIN);
 		Assert.Equal(2, GameGlobal.GM_ExtraShootgunIN);
-	}
-
-	static void StartLevel()
-	{
-		Application.LoadLevel("Level-000");
-		LevelScene.Build(3, 2000, Vector3.zero);
-		World.Frames();
 	}
 
 	[Fact]
