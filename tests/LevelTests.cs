@@ -39,8 +39,7 @@ public class LevelTests
 		GameGlobal.GM_ExtraShootgunIN = 1;
 		InGame_Script.InGameTouchedCan = 999;
 		InGame_Script.AllCanOkFlag = 1;
-		LevelScene scene = LevelScene.Build(3, 2000, Vector3.zero);
-		World.Frames();
+		LevelScene scene = StartLevel(3, 2000, Vector3.zero);
 		Assert.True(scene.MainCamera.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("InGameCameraIDLE"));
 		Assert.Equal(0, GameGlobal.FlagReplayInGame);
 		Assert.Equal("37", LevelScene.Text("GUI_LevelShow"));
@@ -87,8 +86,7 @@ public class LevelTests
 		World.Reset();
 		GameGlobal.Flag_ExtraShootgun = 1;
 		GameGlobal.GM_ExtraShootgunIN = 1;
-		LevelScene scene = LevelScene.Build(3, 2000, new Vector3(-3f, 0f, 0f));
-		World.Frames();
+		LevelScene scene = StartLevel(3, 2000, new Vector3(-3f, 0f, 0f));
 		Shoot(scene, -3.5f, 0f);
 		Assert.Equal("shot", Played(scene));
 		Assert.Equal("...", LevelScene.Text("GUI_Can_Status"));
