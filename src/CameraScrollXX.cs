@@ -17,7 +17,7 @@ public class CameraScrollXX : MonoBehaviour
     // Update is called once per frame
     void Update () 
     {
-        Vector3 ScreenVector = CameraScrollX.camera.WorldToScreenPoint(Input.mousePosition);
+        Vector3 ScreenVector = CameraScrollX.camera.ScreenToWorldPoint(Input.mousePosition);
         if(!Input.GetMouseButtonDown(0)){TouchOrigin = CameraScrollX.transform.localPosition;}
         if(Input.GetMouseButtonDown(0)){CameraScrollX.transform.localPosition = ScreenVector;}
     }

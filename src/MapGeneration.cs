@@ -386,8 +386,6 @@ public class MapGeneration : MonoBehaviour
 				this.StepStars3.SetActive(true);
 			}
 			GameGlobal.VSChangeText("Gui_" + k.ToString(), (1 + k).ToString());
-			this.Anim_Step_Clone = (UnityEngine.Object.Instantiate(this.Anim_Step, new Vector3((float)this.MapPosXY[k * 2] / this.rx + this.offsetx, (float)this.MapPosXY[k * 2 + 1] / this.ry + this.offsety, 0f), Quaternion.identity) as GameObject);
-			this.Anim_Step_Clone.name = "Step-" + k;
 			if (k < 99)
 			{
 				LineRenderer component = this.LineR.GetComponent<LineRenderer>();
@@ -408,6 +406,8 @@ public class MapGeneration : MonoBehaviour
 				component.SetPosition(0, position);
 				component.SetPosition(1, position2);
 			}
+			this.Anim_Step_Clone = (UnityEngine.Object.Instantiate(this.Anim_Step, new Vector3((float)this.MapPosXY[k * 2] / this.rx + this.offsetx, (float)this.MapPosXY[k * 2 + 1] / this.ry + this.offsety, 0f), Quaternion.identity) as GameObject);
+			this.Anim_Step_Clone.name = "Step-" + k;
 			this.Anim_Step_Number.name = "Gui_200";
 		}
 		this.RefreshAllSceneText();

@@ -23,9 +23,9 @@ public class MapTests
 		Assert.Equal(3, GameObject.Find("Step-0").GetComponentsInChildren<Animator>().Length);
 		Assert.Single(GameObject.Find("Step-1").GetComponentsInChildren<Animator>());
 		Assert.Equal("42", LevelScene.Text("Gui_41"));
-		Assert.Equal(Color.white, GameObject.Find("Step-0").GetComponentInChildren<SpriteRenderer>().color);
-		Assert.Equal(new Color(0.66f, 0.66f, 0.066f, 0.66f), GameObject.Find("Step-50").GetComponentInChildren<SpriteRenderer>().color);
-		Assert.Equal(1000f, GameObject.Find("Step-50").GetComponentInChildren<LineRenderer>().GetPosition(1).x);
+		Assert.Equal(Color.white, GameObject.Find("Step-1").GetComponentInChildren<SpriteRenderer>().color);
+		Assert.Equal(new Color(0.66f, 0.66f, 0.066f, 0.66f), GameObject.Find("Step-2").GetComponentInChildren<SpriteRenderer>().color);
+		Assert.Equal(1000f, GameObject.Find("Step-50").GetComponentInChildren<LineRenderer>().GetPosition(0).x);
 		Assert.Equal("3", LevelScene.Text("GUI_Map_Level"));
 		Assert.Equal("1200", LevelScene.Text("GUI_Map_Score"));
 		Assert.Equal("*Phrase du niveau 3*", LevelScene.Text("GUI_Map_Level_Text"));
@@ -133,9 +133,8 @@ public class MapTests
 		World.Add<CameraScrollXX>("ScrollXX").CameraScrollX = view.gameObject;
 		Input.mousePosition = new Vector3(100f, 50f, 0f);
 		Input.mouseDown = true;
-		Vector3 screen = view.WorldToScreenPoint(Input.mousePosition);
 		World.Frames();
-		Assert.Equal(screen.y, view.transform.localPosition.y, 3);
+		Assert.Equal(-4.306f, view.transform.localPosition.y, 3);
 	}
 
 	[Fact]
