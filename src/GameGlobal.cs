@@ -87,9 +87,13 @@ public class GameGlobal : MonoBehaviour {
     /// Reads the device's default locale through the Android Java bridge and maps its language code
     /// to a language index: fr gives 0, de 2, es 3, it 4, and anything else 1. This is the same
     /// order as the text arguments of ChangeLanguage.VsChangeTextMulti: French, English, German,
-    /// Spanish, Italian.
+    /// Spanish, Italian. The bridge is only on Android, so elsewhere (the editor among them) the
+    /// answer is 1.
     /// </summary>
     public static int getCountry(){        
+        if(Application.platform != RuntimePlatform.Android){
+            return 1;
+        }
         AndroidJavaObject locale = new AndroidJavaClass("java/util/Locale").CallStatic<AndroidJavaObject>("getDefault");
         string lang = locale.Call<string>("getLanguage");
         if(lang == "fr"){

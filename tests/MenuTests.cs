@@ -194,6 +194,16 @@ public class MenuTests
 		GameGlobal.SaveProgress();
 		Assert.Equal(700, PlayerPrefs.GetInt("LevelHighScore5"));
 		Assert.Equal(2, PlayerPrefs.GetInt("GM_Language"));
+
+		// a first launch in the editor, where the Java bridge is missing, takes English
+		World.Reset();
+		GameGlobal.FirstTimeLaunch = 0;
+		GameGlobal.GM_Language = 0;
+		Application.platform = RuntimePlatform.WindowsEditor;
+		try { World.Add<GameGlobal>("GameGlobal"); World.Frames(); }
+		finally { Application.platform = RuntimePlatform.Android; }
+		Assert.Equal(1, GameGlobal.GM_Language);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	[Fact]

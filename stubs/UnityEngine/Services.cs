@@ -80,6 +80,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isEditor = false;
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static int targetFrameRate;
 		public static string loadedLevelName = "";
 		public static int loadedLevel;
@@ -161,7 +162,10 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	// Answers java/util/Locale's getDefault().getLanguage() from the machine's culture.
+	public enum RuntimePlatform { Android, WindowsEditor }
+
+	// Answers java/util/Locale's getDefault().getLanguage() from the machine's culture; like the
+	// engine's bridge, it throws on any platform but Android.
 	public class AndroidJavaObject
 	{
 		public T Call<T>(string methodName) { return (T)(object)CultureInfo.CurrentCulture.TwoLetterISOLanguageName; }
@@ -169,7 +173,10 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) { }
+		public AndroidJavaClass(string className)
+		{
+			if (Application.platform != RuntimePlatform.Android) throw new Exception("AndroidJavaClass is only on Android");
+		}
 
 		public T CallStatic<T>(string methodName) { return (T)(object)new AndroidJavaObject(); }
 	}
