@@ -13,7 +13,7 @@ public static class Rigidbody2DExtension {
 		
 		float expFact =  1 - (dir.magnitude/explosionRadius);
 		Vector2 b_pos =  new Vector2(vestDir.x * expFact, vestDir.y * expFact);
-		Vector2 b_pos2 =  new Vector2(dir.x * explosionForce, dir.y * explosionForce);
+		Vector2 b_pos2 =  new Vector2(vestDir.x * explosionForce, vestDir.y * explosionForce);
 		
 		
 		

@@ -127,6 +127,12 @@ public class LevelTests
 		Assert.Equal(1, World.Count("BottleBreakRed(Clone)"));
 		InGame_Script.ExplodeAnimation(4f, new Vector3(3f, 1.5f, 0f));
 		Assert.True(box.rigidbody2D.velocity.y > 10f);
+
+		// a nearer body is pushed no less than a farther one
+		GameObject near = LevelScene.Body("Near", "Untagged", new Vector3(-3f, 0.3f, 0f));
+		GameObject far = LevelScene.Body("Far", "Untagged", new Vector3(-3f, 0.9f, 0f));
+		InGame_Script.startExplosion(300f, new Vector3(-3f, 0f, 0f), 1f);
+		Assert.True(near.rigidbody2D.velocity.y >= far.rigidbody2D.velocity.y);
 	}
 
 	[Fact]
