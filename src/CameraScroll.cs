@@ -31,7 +31,7 @@ void Start(){
 	
 }
 private Vector3 getPixelRatio(){
-    Vector3 vPixelPosition = Camera.main.WorldToViewportPoint( this.transform.position );
+    Vector3 vPixelPosition = Camera.main.WorldToScreenPoint( this.transform.position );
     if ( vPixelPosition.x > 0 ){
         vPixelPosition -= Vector3.right;
     }
@@ -66,7 +66,7 @@ void Update () {
 			}else if(Input.GetMouseButton(0)){
 				if(_lastMousePosition.x != Limit.x){
 					_xDistance = Limit.x - _lastMousePosition.x;
-					result += _xDistance * pixelRatio.x/2;
+					result += _xDistance * Screen.width * pixelRatio.x/2;
 				}
 				_lastMousePosition.x = Limit.x;
 				_timer += Time.deltaTime;
@@ -74,7 +74,7 @@ void Update () {
 				if(Limit.x - _lastMousePosition.x == 0){
 					_xDistance = 0.0f;
 				}
-				if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - Limit.x) < 5){
+				if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - Limit.x) * Screen.width < 5){
 					_xDistance = 0.0f;
 					return;
 				}

@@ -26,7 +26,7 @@ public class CameraScrollInApp: MonoBehaviour {
 
 	}
 	private Vector3 getPixelRatio(){
-		Vector3 vPixelPosition = Camera.main.WorldToViewportPoint( this.transform.position );
+		Vector3 vPixelPosition = Camera.main.WorldToScreenPoint( this.transform.position );
 		if ( vPixelPosition.x > 0 ){
 			vPixelPosition -= Vector3.right;
 		}
@@ -46,8 +46,8 @@ public class CameraScrollInApp: MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		Debug.Log (TheCamera.camera.transform.position);
 		if(TheCamera != null){
+			Debug.Log (TheCamera.camera.transform.position);
 			Vector3 Limit = TheCamera.camera.ScreenToViewportPoint(Input.mousePosition);
 			if(Limit.y > LimitY1 && Limit.y < LimitY2){
 				if(Input.GetMouseButtonDown(0)){
@@ -58,7 +58,7 @@ public class CameraScrollInApp: MonoBehaviour {
 				}else if(Input.GetMouseButton(0)){
 					if(_lastMousePosition.x != Limit.x){
 						_xDistance = Limit.x - _lastMousePosition.x;
-						result += _xDistance * pixelRatio.x/2;
+						result += _xDistance * Screen.width * pixelRatio.x/2;
 					}
 					_lastMousePosition.x = Limit.x;
 					_timer += Time.deltaTime;
@@ -66,7 +66,7 @@ public class CameraScrollInApp: MonoBehaviour {
 					if(Limit.x - _lastMousePosition.x == 0){
 						_xDistance = 0.0f;
 					}
-					if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - Limit.x) < 5){
+					if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - Limit.x) * Screen.width < 5){
 						_xDistance = 0.0f;
 						return;
 					}
