@@ -26,6 +26,7 @@ public class CreditScrollText : MonoBehaviour {
 			Vector3 nextPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 			lastPostionY = nextPosition.y;
 			currentPosition = transform.position;
+			delta = 0;
 		}else if(Input.GetMouseButton(0)){
 			Vector3 nextPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 			// The delta is measured from the point where the press began, not from the last frame,
