@@ -321,12 +321,12 @@ public class MapGeneration : MonoBehaviour
 
 	private void RefreshAllSceneText()
 	{
-		UnityEngine.Object[] array = UnityEngine.Resources.FindObjectsOfTypeAll(typeof(EasyFontTextMesh));
-		if (array.Length > 0)
+		UnityEngine.Object[] texts = Resources.FindObjectsOfTypeAll(typeof(EasyFontTextMesh));
+		if (texts.Length > 0)
 		{
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < texts.Length; i++)
 			{
-				EasyFontTextMesh easyFontTextMesh = (EasyFontTextMesh)array[i];
+				EasyFontTextMesh easyFontTextMesh = (EasyFontTextMesh)texts[i];
 				easyFontTextMesh.RefreshMeshEditor();
 			}
 		}
@@ -342,24 +342,22 @@ public class MapGeneration : MonoBehaviour
 		MapGeneration.GO_ShopCameraScrollX.SetActive(false);
 		MapGeneration.CameraShopX.SetActive(false);
 		MapGeneration.BonusAnimator = this.BonusAnimX;
-		int num = 0;
+		int totalStars = 0;
 		GameGlobal.LevelMax = 100;
 		for (int i = 0; i < GameGlobal.LevelMax; i++)
 		{
-			num += GameGlobal.LevelStars[i];
+			totalStars += GameGlobal.LevelStars[i];
 		}
-		GameGlobal.VSChangeText("GUI_Text_TotalStars", num.ToString());
+		GameGlobal.VSChangeText("GUI_Text_TotalStars", totalStars.ToString());
 		GameGlobal.VSChangeText("GUI_Map_Score", GameGlobal.LevelHighScore[GameGlobal.CurrentLevel].ToString());
 		for (int j = 0; j < 101; j++)
 		{
 			this.MapPosXY[j * 2] = j * 20;
-			this.MapPosXY[j * 2 + 1] = (int)(Mathf.Cos((float)j * 1.8f) * 16f);
+			this.MapPosXY[j * 2 + 1] = (int)(Mathf.Cos(j * 1.8f) * 16f);
 		}
 		this.CameraZoomStart = 0f;
 		for (int k = 0; k < GameGlobal.LevelMax; k++)
 		{
-			float num2 = (float)this.MapPosXY[k * 2];
-			float num3 = (float)this.MapPosXY[k * 2 + 1];
 			this.Anim_Step_Number.name = "Gui_" + k.ToString();
 			if (GameGlobal.LevelStars[k] == 0)
 			{
@@ -388,25 +386,25 @@ public class MapGeneration : MonoBehaviour
 			GameGlobal.VSChangeText("Gui_" + k.ToString(), (1 + k).ToString());
 			if (k < 99)
 			{
-				LineRenderer component = this.LineR.GetComponent<LineRenderer>();
-				SpriteRenderer component2 = this.Anim_Step_Sprite.GetComponent<SpriteRenderer>();
-				SpriteRenderer component3 = this.Anim_Step_Light.GetComponent<SpriteRenderer>();
+				LineRenderer line = this.LineR.GetComponent<LineRenderer>();
+				SpriteRenderer stepSprite = this.Anim_Step_Sprite.GetComponent<SpriteRenderer>();
+				SpriteRenderer stepLight = this.Anim_Step_Light.GetComponent<SpriteRenderer>();
 				if (k > GameGlobal.LevelMaxReach)
 				{
-					component2.color = new Color(0.66f, 0.66f, 0.066f, 0.66f);
-					component3.enabled = false;
-					component.SetColors(new Color(1f, 1f, 1f, 0.3f), new Color(1f, 1f, 1f, 0.3f));
+					stepSprite.color = new Color(0.66f, 0.66f, 0.066f, 0.66f);
+					stepLight.enabled = false;
+					line.SetColors(new Color(1f, 1f, 1f, 0.3f), new Color(1f, 1f, 1f, 0.3f));
 				}
-				float num4 = (float)this.MapPosXY[k * 2];
-				float num5 = (float)this.MapPosXY[k * 2 + 1];
-				float num6 = (float)this.MapPosXY[(k + 1) * 2];
-				float num7 = (float)this.MapPosXY[(k + 1) * 2 + 1];
-				Vector3 position = new Vector3(num4 / this.rx + this.offsetx, num5 / this.ry + this.offsety, 1f);
-				Vector3 position2 = new Vector3(num6 / this.rx + this.offsetx, num7 / this.ry + this.offsety, 1f);
-				component.SetPosition(0, position);
-				component.SetPosition(1, position2);
+				float x = this.MapPosXY[k * 2];
+				float y = this.MapPosXY[k * 2 + 1];
+				float nextX = this.MapPosXY[(k + 1) * 2];
+				float nextY = this.MapPosXY[(k + 1) * 2 + 1];
+				Vector3 start = new Vector3(x / this.rx + this.offsetx, y / this.ry + this.offsety, 1f);
+				Vector3 end = new Vector3(nextX / this.rx + this.offsetx, nextY / this.ry + this.offsety, 1f);
+				line.SetPosition(0, start);
+				line.SetPosition(1, end);
 			}
-			this.Anim_Step_Clone = (UnityEngine.Object.Instantiate(this.Anim_Step, new Vector3((float)this.MapPosXY[k * 2] / this.rx + this.offsetx, (float)this.MapPosXY[k * 2 + 1] / this.ry + this.offsety, 0f), Quaternion.identity) as GameObject);
+			this.Anim_Step_Clone = (UnityEngine.Object.Instantiate(this.Anim_Step, new Vector3(this.MapPosXY[k * 2] / this.rx + this.offsetx, this.MapPosXY[k * 2 + 1] / this.ry + this.offsety, 0f), Quaternion.identity) as GameObject);
 			this.Anim_Step_Clone.name = "Step-" + k;
 			this.Anim_Step_Number.name = "Gui_200";
 		}
@@ -428,22 +426,20 @@ public class MapGeneration : MonoBehaviour
 		GameGlobal.VSChangeText("GUI_Map_Score", GameGlobal.LevelHighScore[GameGlobal.CurrentLevel].ToString());
 		this.MapStarsAnimator.SetInteger("StarsValue", GameGlobal.LevelStars[GameGlobal.CurrentLevel]);
 		this.NameTitles();
-		Vector3 a = new Vector3(2.2f, -0.2f, -846.5f);
-		int num = GameGlobal.CurrentLevel;
-		if (num > 99)
+		int level = GameGlobal.CurrentLevel;
+		if (level > 99)
 		{
-			num = 99;
+			level = 99;
 		}
-		float num2 = (float)this.MapPosXY[num * 2];
-		float num3 = (float)this.MapPosXY[num * 2 + 1];
-		num2 = num2 / this.rx + this.offsetx;
-		num3 = num3 / this.ry + this.offsety + 0.528f;
-		SpriteRenderer component = this.LuckyLuke.GetComponent<SpriteRenderer>();
-		Vector3 vector = new Vector3(num2, num3, -310.44f);
-		component.transform.position = new Vector3(num2, num3, -1.6f);
-		float num4 = (float)this.MapPosXY[GameGlobal.CurrentLevel * 2];
-		float num5 = (float)this.MapPosXY[GameGlobal.CurrentLevel * 2 + 2];
-		if (num4 < num5)
+		float x = this.MapPosXY[level * 2];
+		float y = this.MapPosXY[level * 2 + 1];
+		x = x / this.rx + this.offsetx;
+		y = y / this.ry + this.offsety + 0.528f;
+		SpriteRenderer marker = this.LuckyLuke.GetComponent<SpriteRenderer>();
+		marker.transform.position = new Vector3(x, y, -1.6f);
+		float stepX = this.MapPosXY[GameGlobal.CurrentLevel * 2];
+		float nextStepX = this.MapPosXY[GameGlobal.CurrentLevel * 2 + 2];
+		if (stepX < nextStepX)
 		{
 			this.LuckyLuke.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
@@ -456,10 +452,10 @@ public class MapGeneration : MonoBehaviour
 		{
 			this.CameraZoomStart = 1f;
 		}
-		float num6 = -310.44f;
-		MapGeneration.CameraNewX = MapGeneration.CameraStartX + (num2 - MapGeneration.CameraStartX) * this.CameraZoomStart;
-		MapGeneration.CameraNewY = MapGeneration.CameraStartY + (num3 - MapGeneration.CameraStartY) * this.CameraZoomStart;
-		MapGeneration.CameraNewZ = MapGeneration.CameraStartZ + (num6 - MapGeneration.CameraStartZ) * this.CameraZoomStart;
+		float z = -310.44f;
+		MapGeneration.CameraNewX = MapGeneration.CameraStartX + (x - MapGeneration.CameraStartX) * this.CameraZoomStart;
+		MapGeneration.CameraNewY = MapGeneration.CameraStartY + (y - MapGeneration.CameraStartY) * this.CameraZoomStart;
+		MapGeneration.CameraNewZ = MapGeneration.CameraStartZ + (z - MapGeneration.CameraStartZ) * this.CameraZoomStart;
 		GameGlobal.VSChangeText("GUI_Text_Bonus1", GameGlobal.GM_ExtraBallsIN.ToString());
 		GameGlobal.VSChangeText("GUI_Text_Bonus2", GameGlobal.GM_ExtraShootgunIN.ToString());
 	}
