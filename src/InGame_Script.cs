@@ -43,14 +43,14 @@ public class InGame_Script : MonoBehaviour {
 	public static int AllCanOkFlag = 0;
 	public static int InGameTouchedCan = 0;
 	
-	private Animator animator;
-	private Animator animator2;
-	private Animator animator3;
-	private Animator animator4;
-	private Animator animator5;
-	private Animator animator6;
-	private Animator animator7;
-	private Animator animator8;
+	private Animator cameraAnimator;
+	private Animator guiAnimator;
+	private Animator cameraBisAnimator;
+	private Animator luckyWinAnimator;
+	private Animator ballsAnimator;
+	private Animator statusAnimator;
+	private Animator luckyLoseAnimator;
+	private Animator starsAnimator;
 	
 	public static int      MeshDynamite;
 	public static int      MeshDynamiteValue;
@@ -73,7 +73,6 @@ public class InGame_Script : MonoBehaviour {
 	public static int 	  ExitPause;
 	private int WaitingTiming = 5;
 	public static int GM_Reset_Flag = 0;
-	private float CountEndGame = 0;
 	public static bool MouseOverX = false;
 	
 	private float waiting;
@@ -157,8 +156,8 @@ public class InGame_Script : MonoBehaviour {
     /////////////////////////////////////////////////////////////////
 	public bool checkWorldIsStabilized(float tol){ 
        
-	    int   check  = 0;
-		int   check2 = 0;
+	    int   inArea = 0;
+		int   atRest = 0;
 		
 		
 		foreach (var a in (Collider2D[])FindObjectsOfType(typeof(Collider2D)))
@@ -170,29 +169,29 @@ public class InGame_Script : MonoBehaviour {
 				 if(a.transform.position.x < 4.3f) 
 				 if(a.transform.position.y > -2.5f)
 				 {
-			      check =  check + 1;
+			      inArea =  inArea + 1;
 			      if (a.rigidbody2D.velocity.sqrMagnitude < tol) {
-				     check2 =  check2 + 1;
+				     atRest =  atRest + 1;
 			      }
 			     }
 			     }
 			} 
 	    }
 		
-		 if (check2!=check) {
+		 if (atRest!=inArea) {
 		   Waiting_endgame      = WaitingTiming;
 		 }
 			
-		return (check2==check);
+		return (atRest==inArea);
 	}
 	 ///////////////////////////////////////////////////////////////////
 	void Awake () {
-		animator = camera.GetComponent<Animator>();
-		animator3 = cameraBis.GetComponent<Animator>();
+		cameraAnimator = camera.GetComponent<Animator>();
+		cameraBisAnimator = cameraBis.GetComponent<Animator>();
 		
 		if(GameGlobal.FlagReplayInGame==1){
-		 animator.Play("InGameCameraIDLE");
-		 animator3.Play("InGameCameraIDLE");
+		 cameraAnimator.Play("InGameCameraIDLE");
+		 cameraBisAnimator.Play("InGameCameraIDLE");
 		 GameGlobal.FlagReplayInGame = 0;
 		}
 	}
@@ -206,14 +205,14 @@ public class InGame_Script : MonoBehaviour {
 		
 		Scene_count = Scene_count + 1;
 		
-		animator = camera.GetComponent<Animator>();
-		animator2 = cameraGUI.GetComponent<Animator>();
-		animator3 = cameraBis.GetComponent<Animator>();
-		animator4 = LuckyWinAnimation.GetComponent<Animator>();
-		animator5 = InGameBalls.GetComponent<Animator>();
-		animator6 = StatusChange.GetComponent<Animator>();
-		animator7 = LuckyLoseAnimation.GetComponent<Animator>();
-		animator8 = Final3Stars.GetComponent<Animator>();
+		cameraAnimator = camera.GetComponent<Animator>();
+		guiAnimator = cameraGUI.GetComponent<Animator>();
+		cameraBisAnimator = cameraBis.GetComponent<Animator>();
+		luckyWinAnimator = LuckyWinAnimation.GetComponent<Animator>();
+		ballsAnimator = InGameBalls.GetComponent<Animator>();
+		statusAnimator = StatusChange.GetComponent<Animator>();
+		luckyLoseAnimator = LuckyLoseAnimation.GetComponent<Animator>();
+		starsAnimator = Final3Stars.GetComponent<Animator>();
 		ParticleShoot = BallShoot;
 		ParticleExamples = BallShootHit;
 		ParticleExplosion = CanExplosionAnm;
@@ -225,14 +224,14 @@ public class InGame_Script : MonoBehaviour {
 		ParticleBottleNoDebris = BottleBreakNoDebris;
 		ParticleBottleGlasses = BottleBreakGlasses;
 		
-		var tmpString = InGameTotalCans.ToString();
+		var goal = InGameTotalCans.ToString();
 		ChangeLanguage.VsChangeTextMulti(
 			"GUI_Can_Goal",
-			"Renverse " + tmpString,
-			"Knock down " + tmpString,
-			"Wirf " + tmpString,
-			"Tira " + tmpString,
-			"Rovescia " + tmpString);
+			"Renverse " + goal,
+			"Knock down " + goal,
+			"Wirf " + goal,
+			"Tira " + goal,
+			"Rovescia " + goal);
 		
 		GameGlobal.VSChangeText("GUI_dev_score_text",LevelValue.BestScore.ToString());
 		GameGlobal.VSChangeText("GUI_dev_score_text2",LevelValue.BestScore.ToString());
@@ -345,10 +344,9 @@ public class InGame_Script : MonoBehaviour {
 	
 	  Collider2D[] hitColliders;
       hitColliders       = Physics2D.OverlapCircleAll (position, radius);
-	  int anm            = 0;
-	  int anm_explose    = 0;
-	  float ff           = 0;
-	  int bam            = 0;
+	  int dynamiteHit    = 0;
+	  float wideBlast    = 0;
+	  int once           = 0;
 	  
 	  MeshDynamiteValue  = 0;
 	  
@@ -357,28 +355,28 @@ public class InGame_Script : MonoBehaviour {
 	    
 		
 		 if(hitCollider.tag =="CanBottle")
-		  {ff = 0;
+		  {wideBlast = 0;
 		    Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleBottle, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true); 
 			SoundFX.PlaySound(4);
 		  }
 		  if(hitCollider.tag =="CanBottleRed")
-		  {ff = 0;
+		  {wideBlast = 0;
 			Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleBottleRed, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true);  
 			SoundFX.PlaySound(5);
 		  }
 		  if(hitCollider.tag =="CanBottleYellow")
-		  {ff = 0;
+		  {wideBlast = 0;
 			Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleBottleYellow, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true);  
 			SoundFX.PlaySound(4);
 		  }
 		  if(hitCollider.tag =="CanBottle_SansDebris")
-		  {ff = 0;
+		  {wideBlast = 0;
 		    Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleBottleNoDebris, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true); 
@@ -386,7 +384,7 @@ public class InGame_Script : MonoBehaviour {
 		  }
 		  
 		  if(hitCollider.tag =="CanExplose"){
-		    ff = 1;
+		    wideBlast = 1;
 			Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleExplosion, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true); 
@@ -394,7 +392,7 @@ public class InGame_Script : MonoBehaviour {
 		  }
 		  
 		  if(hitCollider.tag =="Glasses")
-		  {ff = 0;
+		  {wideBlast = 0;
 		    Destroy (hitCollider.gameObject);
 			GameObject particle = (GameObject)Instantiate(ParticleBottleGlasses, hitCollider.transform.position, Quaternion.identity); 
 			particle.SetActive(true); 
@@ -410,16 +408,16 @@ public class InGame_Script : MonoBehaviour {
 		   MeshDynamitePosition = hitCollider.transform.position;
 		   MeshDynamiteSize     = hitCollider.transform.lossyScale;
 		  }
-		  if(bam == 0) {anm_explose = 1; bam = 1;}
+		  if(once == 0) {dynamiteHit = 1; once = 1;}
 		  }
 		  
 		 }}
 		 
-		 bam=0;
-		 if(anm_explose==0){
-		 bool flame = false;
+		 once=0;
+		 if(dynamiteHit==0){
+		 bool jointBroken = false;
 		 Collider2D[] hitColliders2;
-         hitColliders2      = Physics2D.OverlapCircleAll (position, radius + ff);
+         hitColliders2      = Physics2D.OverlapCircleAll (position, radius + wideBlast);
 	     foreach (var hitCollider2 in hitColliders2) 
            {if (hitCollider2 != null && hitCollider2.rigidbody2D != null) {
 		
@@ -427,23 +425,23 @@ public class InGame_Script : MonoBehaviour {
 		    if(hitCollider2.transform.root.tag != "DontBreak"){
 		       HingeJoint2D myJoint = hitCollider2.GetComponent<HingeJoint2D>();
 		         if (myJoint != null) {
-			      if(bam==0){
+			      if(once==0){
 			      myJoint.enabled = false;
-			      flame = true;
-			      bam=1;
+			      jointBroken = true;
+			      once=1;
 			      }
 			     }
 			 }
 			 
 			 if(hitCollider2.transform.root.tag != "DontTouchHere"){
-			 hitCollider2.rigidbody2D.AddExplosionForce(power/(1.0f + (ff*3.0f)), position, radius/(1.0f + (ff*3.0f)));
+			 hitCollider2.rigidbody2D.AddExplosionForce(power/(1.0f + (wideBlast*3.0f)), position, radius/(1.0f + (wideBlast*3.0f)));
 			 }
 			
 		    }}
 			
-		   if(flame){
+		   if(jointBroken){
 		   Collider2D[] hitColliders3;
-           hitColliders3      = Physics2D.OverlapCircleAll (position, radius + ff + 0.2f);
+           hitColliders3      = Physics2D.OverlapCircleAll (position, radius + wideBlast + 0.2f);
 	       foreach (var hitCollider3 in hitColliders3) {
 		    if(hitCollider3.tag =="ChaineX"){
 			 HingeJoint2D myJoint = hitCollider3.GetComponent<HingeJoint2D>();
@@ -503,7 +501,7 @@ public class InGame_Script : MonoBehaviour {
 	 if (change_ontime == 0) {
 	 waiting+=Time.deltaTime;
 	 if (waiting>3) {
-	 animator6.SetInteger("StatusGame", 0);
+	 statusAnimator.SetInteger("StatusGame", 0);
 	 ChangeLanguage.VsChangeTextMulti(
 		"GUI_Can_Status",
 		"c'est à toi cowboy",
@@ -523,21 +521,21 @@ public class InGame_Script : MonoBehaviour {
 	 waiting_pause = waiting_pause-Time.deltaTime;
 	 if (waiting_pause <= 0) {	
 	
-	bool theflag = Input.GetMouseButtonDown(0);
+	bool clicked = Input.GetMouseButtonDown(0);
 	Vector3 p = camera.ScreenToViewportPoint(Input.mousePosition);
 	
 	if(p.x >= 0.700f && p.x <= 1.000f && p.y >= 0.863f && p.y <= 1.000f) 
 	{
-		theflag = false;
+		clicked = false;
 		
 	}
 	
-	if(theflag) { 
+	if(clicked) { 
 	 
 	 int mouseFlag = 0;//if 1 mouse click not OK
-	 Vector3 direction  = Input.mousePosition;
-	 direction.z        = -camera.transform.position.z;
-	 Vector3 jump_point = camera.ScreenToWorldPoint(direction);
+	 Vector3 screenPoint  = Input.mousePosition;
+	 screenPoint.z        = -camera.transform.position.z;
+	 Vector3 jump_point = camera.ScreenToWorldPoint(screenPoint);
 	 
 	 foreach (var a in (Collider2D[])FindObjectsOfType(typeof(Collider2D)))
 	  {if (a.tag == "DontTouchHere") {
@@ -548,7 +546,7 @@ public class InGame_Script : MonoBehaviour {
 	
 	  if(mouseFlag == 0) { //mouse click
 	   SoundFX.PlaySound(1);
-	   animator6.SetInteger("StatusGame", 1);
+	   statusAnimator.SetInteger("StatusGame", 1);
 	   
 	   change_ontime = 0;
 	   GameGlobal.VSChangeText("GUI_Can_Status","...");
@@ -576,8 +574,8 @@ public class InGame_Script : MonoBehaviour {
 	  if (LevelValue.balls < 0) {
 	   LevelValue.balls = 0;
 	  }
-	  var flame = GameObject.Find("GUI_Extraballs");
-      if(flame!=null) flame.SetActive(false);
+	  var extraBalls = GameObject.Find("GUI_Extraballs");
+      if(extraBalls!=null) extraBalls.SetActive(false);
       }
 	}
 	
@@ -594,13 +592,13 @@ public class InGame_Script : MonoBehaviour {
 		     }
 		}
 
-	  animator.SetInteger("WinGame", AllCanOkFlag);
-	  animator2.SetInteger("PauseGUI", Pause);
-	  animator2.SetInteger("WinGameGUI", AllCanOkFlag);
-	  animator3.SetInteger("WinGame", AllCanOkFlag);
-	  animator4.SetInteger("AnimLoose", AllCanOkFlag);
-	  animator5.SetInteger("InGameBalls", LevelValue.balls);
-	  animator7.SetInteger("LuckyLooseVal", AllCanOkFlag);
+	  cameraAnimator.SetInteger("WinGame", AllCanOkFlag);
+	  guiAnimator.SetInteger("PauseGUI", Pause);
+	  guiAnimator.SetInteger("WinGameGUI", AllCanOkFlag);
+	  cameraBisAnimator.SetInteger("WinGame", AllCanOkFlag);
+	  luckyWinAnimator.SetInteger("AnimLoose", AllCanOkFlag);
+	  ballsAnimator.SetInteger("InGameBalls", LevelValue.balls);
+	  luckyLoseAnimator.SetInteger("LuckyLooseVal", AllCanOkFlag);
 	  
 	  if (AllCanOkFlag == 1) {
 	   if (FlagAllOkFirst == 0) {
@@ -610,16 +608,16 @@ public class InGame_Script : MonoBehaviour {
 		
 		   if (InGameTouchedCan >= LevelValue.BestScore - 1000) 
 		   {GameGlobal.CurrentLevelStars = 1; 
-		    animator8.SetInteger("WinStars", 1);
+		    starsAnimator.SetInteger("WinStars", 1);
 			}
 		    if (InGameTouchedCan >= LevelValue.BestScore - 500) 
 		   {GameGlobal.CurrentLevelStars = 2;
-		   animator8.SetInteger("WinStars", 2);		   
+		   starsAnimator.SetInteger("WinStars", 2);		   
 		   }
 
            if (InGameTouchedCan >= LevelValue.BestScore) 
 		   {GameGlobal.CurrentLevelStars = 3;
-       	    animator8.SetInteger("WinStars", 3);
+       	    starsAnimator.SetInteger("WinStars", 3);
 			}
 		
 		 if ( InGameTouchedCan >= GameGlobal.LevelHighScore[(GameGlobal.CurrentLevel)]) {
