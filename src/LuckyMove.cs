@@ -14,8 +14,6 @@ public class LuckyMove : MonoBehaviour {
 	}
 	
 	void Update () {
-	 AnimatorStateInfo currentState = animator.GetCurrentAnimatorStateInfo(0);
-	 float progress = currentState.normalizedTime % 1;
 	 animator.SetInteger("Anim2", GameGlobal.AnimLucky);
 	}
 }

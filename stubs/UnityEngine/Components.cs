@@ -57,9 +57,8 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		private string m_name;
-		public float normalizedTime;
 
-		internal AnimatorStateInfo(string name) { m_name = name; normalizedTime = 0f; }
+		internal AnimatorStateInfo(string name) { m_name = name; }
 		public bool IsName(string name) { return name == m_name; }
 	}
 
