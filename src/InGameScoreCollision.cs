@@ -15,7 +15,6 @@ public class InGameScoreCollision : MonoBehaviour {
         // Accessing collision2D / contact2D
 
         SoundFX.PlaySound( 0 );
-    //BEGIN--CODE EXPLODE 2
         if (ExplodeAfterVelocity != 0) {
             if (col.relativeVelocity.magnitude > ExplodeAfterVelocity) {
                 ContactPoint2D contact = col.contacts[0];
@@ -24,8 +23,6 @@ public class InGameScoreCollision : MonoBehaviour {
                 SoundFX.PlaySound(3);
             }
         }
-    //END--CODE EXPLODE 2
-    //BEGIN--CODE SCORE 3
         if (col.relativeVelocity.magnitude > 1) {
             // No points are added once AllCanOkFlag is set, but the score texts and particles
             // below still update on every fast enough hit.
@@ -40,21 +37,18 @@ public class InGameScoreCollision : MonoBehaviour {
                 }
             }
             //CHANGE SCORE TEXT
-            string highscore = InGame_Script.InGameTouchedCan.ToString();
-            // Both strings hold the same running score, so both end-of-level texts show the
-            // current total.
-            string currentscore = InGame_Script.InGameTouchedCan.ToString();
-            ChangeLanguage.VsChangeTextMulti("GUI_score_end", "score:" + highscore, "score:" + highscore, "Punktestand:" + highscore, "puntuación:" + highscore, "punteggio:" + highscore);
-            ChangeLanguage.VsChangeTextMulti("GUI_highscore_end", "meilleur score:" + currentscore, "best score:" + currentscore, "Bester Punktestand:" + currentscore, "mejor puntuación:" + currentscore, "miglior punteggio:" + currentscore);
+            // Both end-of-level texts show the current running score.
+            string score = InGame_Script.InGameTouchedCan.ToString();
+            ChangeLanguage.VsChangeTextMulti("GUI_score_end", "score:" + score, "score:" + score, "Punktestand:" + score, "puntuación:" + score, "punteggio:" + score);
+            ChangeLanguage.VsChangeTextMulti("GUI_highscore_end", "meilleur score:" + score, "best score:" + score, "Bester Punktestand:" + score, "mejor puntuación:" + score, "miglior punteggio:" + score);
             GameGlobal.VSChangeText("GUI_Score", InGame_Script.InGameTouchedCan.ToString());
             //Instantiate Particle
             ContactPoint2D contact2 = col.contacts[0];
             // The clone is activated explicitly, so the effect shows even when the template object
             // is inactive.
-            GameObject anim = (GameObject)Instantiate( InGame_Script.ParticleExamples, new Vector3(contact2.point.x, contact2.point.y, 0.0f), Quaternion.identity);
-            anim.SetActive(true);
+            GameObject particle = (GameObject)Instantiate( InGame_Script.ParticleExamples, new Vector3(contact2.point.x, contact2.point.y, 0.0f), Quaternion.identity);
+            particle.SetActive(true);
         }
-    //END--CODE SCORE 3
     }
 
 
