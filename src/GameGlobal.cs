@@ -79,7 +79,7 @@ public class GameGlobal : MonoBehaviour {
 		{
 			// The online score is the total of all levels' high scores, not a single level's
 			// score.
-			VSSocial.ReportScore((long)scoreAcc, "BESTSCORE");
+			VSSocial.ReportScore(scoreAcc, "BESTSCORE");
 		}
     }
 
@@ -219,12 +219,12 @@ public class GameGlobal : MonoBehaviour {
     /// </summary>
     public static void VSChangeText(string name, string text)
     {
-        GameObject aText2 = GameObject.Find(name);
-        if (aText2 != null)
+        GameObject label = GameObject.Find(name);
+        if (label != null)
         {
-            EasyFontTextMesh aScript = (EasyFontTextMesh)aText2.GetComponent(typeof(EasyFontTextMesh));
-            aScript.Text = text;
-            aScript.RefreshMeshEditor();
+            EasyFontTextMesh textMesh = (EasyFontTextMesh)label.GetComponent(typeof(EasyFontTextMesh));
+            textMesh.Text = text;
+            textMesh.RefreshMeshEditor();
         }
     }
     void Awake() {

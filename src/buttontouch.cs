@@ -15,7 +15,6 @@ public class buttontouch : MonoBehaviour
 		Handheld.StartActivityIndicator();
 		yield return new WaitForSeconds(0f);
 		Application.LoadLevel(level);
-		yield break;
 	}
 
 	private void PlayLevel()
@@ -41,16 +40,16 @@ public class buttontouch : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = Camera.main.ScreenToViewportPoint(Input.mousePosition);
+		Vector3 viewportPoint = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 		if (Input.GetMouseButtonDown(0))
 		{
 			this.timer = 0f;
-			this._lastposition = vector;
+			this._lastposition = viewportPoint;
 		}
 		else if (Input.GetMouseButton(0))
 		{
 			this.timer += Time.deltaTime;
-			if (Mathf.Abs(vector.x - this._lastposition.x) > 0.001f)
+			if (Mathf.Abs(viewportPoint.x - this._lastposition.x) > 0.001f)
 			{
 				this.timer = 0f;
 			}
@@ -96,20 +95,20 @@ public class buttontouch : MonoBehaviour
 		}
 		if (base.name == "GUI_Facebook_JoinUS")
 		{
-			UnityEngine.Application.OpenURL("http://www.facebook.com/examplestudio");
+			Application.OpenURL("http://www.facebook.com/examplestudio");
 			ASE_Flurry.LogEvent("JOIN_US");
 		}
 		if (base.name == "GUI_SOCIAL")
 		{
 			MapGeneration.FlagDesactiveTouch = 1;
-			GameObject gameObject = GameObject.Find("GUI Camera");
-			gameObject.camera.transform.localPosition = new Vector3(-27.89f, -10.34882f, -310f);
+			GameObject guiCamera = GameObject.Find("GUI Camera");
+			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, -10.34882f, -310f);
 		}
 		if (base.name == "GUI_Shop")
 		{
 			MapGeneration.FlagDesactiveTouch = 1;
-			GameObject gameObject2 = GameObject.Find("GUI Camera");
-			gameObject2.camera.transform.localPosition = new Vector3(-27.89f, -19.89526f, -310f);
+			GameObject guiCamera = GameObject.Find("GUI Camera");
+			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, -19.89526f, -310f);
 			MapGeneration.CameraShopX.SetActive(true);
 			MapGeneration.GO_MainCameraScrollX.SetActive(false);
 			MapGeneration.GO_ShopCameraScrollX.SetActive(true);
@@ -117,14 +116,14 @@ public class buttontouch : MonoBehaviour
 		if (base.name == "GUI_back_2")
 		{
 			MapGeneration.FlagDesactiveTouch = 0;
-			GameObject gameObject3 = GameObject.Find("GUI Camera");
-			gameObject3.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
+			GameObject guiCamera = GameObject.Find("GUI Camera");
+			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
 		}
 		if (base.name == "GUI_back_3")
 		{
 			MapGeneration.FlagDesactiveTouch = 0;
-			GameObject gameObject4 = GameObject.Find("GUI Camera");
-			gameObject4.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
+			GameObject guiCamera = GameObject.Find("GUI Camera");
+			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
 			MapGeneration.CameraShopX.SetActive(false);
 			MapGeneration.GO_MainCameraScrollX.SetActive(true);
 			MapGeneration.GO_ShopCameraScrollX.SetActive(false);
@@ -196,7 +195,7 @@ public class buttontouch : MonoBehaviour
 		}
 		if (base.name == "GUI_back")
 		{
-			UnityEngine.Application.LoadLevel("title");
+			Application.LoadLevel("title");
 		}
 		if (base.name == "GUI_WIN_BUTTON_NEXT")
 		{
@@ -207,13 +206,13 @@ public class buttontouch : MonoBehaviour
 		if (base.name == "GUI_WIN_BUTTON_MENU")
 		{
 			InGame_Script.pauseCnt = 0;
-			UnityEngine.Application.LoadLevel("newmap");
+			Application.LoadLevel("newmap");
 		}
 		if (base.name == "GUI_WIN_BUTTON_REPLAY")
 		{
 			InGame_Script.pauseCnt = 0;
 			GameGlobal.FlagReplayInGame = 1;
-			UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
+			Application.LoadLevel(Application.loadedLevel);
 			ASE_Flurry.LogEvent("RELOAD_LEVEL_BUTTON_" + (GameGlobal.CurrentLevel + 1));
 		}
 		if (base.name == "GUI_Facebook_Login")
