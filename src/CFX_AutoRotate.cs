@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class CFX_AutoRotate : MonoBehaviour
 {
-				public UnityEngine.Space space = UnityEngine.Space.Self;
+				public Space space = Space.Self;
 				public Vector3 rotation;
 	
 				// Update is called once per frame

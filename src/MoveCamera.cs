@@ -21,19 +21,19 @@ public class MoveCamera : MonoBehaviour
 
 	private void Update()
 	{
-		if (UnityEngine.Input.GetKey(KeyCode.LeftArrow))
+		if (Input.GetKey(KeyCode.LeftArrow))
 		{
 			this.cameraTransform.RotateAround(this.targetPosition, Vector3.up, this.speed * Time.deltaTime);
 		}
-		if (UnityEngine.Input.GetKey(KeyCode.RightArrow))
+		if (Input.GetKey(KeyCode.RightArrow))
 		{
 			this.cameraTransform.RotateAround(this.targetPosition, Vector3.up, -this.speed * Time.deltaTime);
 		}
-		if (UnityEngine.Input.GetKey(KeyCode.UpArrow))
+		if (Input.GetKey(KeyCode.UpArrow))
 		{
 			this.cameraTransform.Translate(Vector3.forward * Time.deltaTime * 3f, Space.Self);
 		}
-		if (UnityEngine.Input.GetKey(KeyCode.DownArrow))
+		if (Input.GetKey(KeyCode.DownArrow))
 		{
 			this.cameraTransform.Translate(Vector3.back * Time.deltaTime * 3f, Space.Self);
 		}
@@ -41,6 +41,6 @@ public class MoveCamera : MonoBehaviour
 
 	private void OnGUI()
 	{
-		GUI.Label(new Rect((float)(Screen.width - 300 >> 1), (float)(Screen.height - 100), 300f, 100f), "Use the arrow keys to move the camera");
+		GUI.Label(new Rect(Screen.width - 300 >> 1, Screen.height - 100, 300f, 100f), "Use the arrow keys to move the camera");
 	}
 }

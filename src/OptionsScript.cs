@@ -50,11 +50,11 @@ public class OptionsScript : MonoBehaviour
 		this.ResetScroll = 0f;
 		if (GameGlobal.GM_Sound == 0)
 		{
-			UnityEngine.AudioListener.pause = true;
+			AudioListener.pause = true;
 		}
 		else
 		{
-			UnityEngine.AudioListener.pause = false;
+			AudioListener.pause = false;
 		}
 		OptionsScript.ChangeOptions();
 		this.animator = this.cam.GetComponent<Animator>();

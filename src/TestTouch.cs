@@ -25,31 +25,31 @@ public class TestTouch : MonoBehaviour
 		}
 		if (base.name == "Button_Sound_FX")
 		{
-			UnityEngine.Application.LoadLevel("test");
+			Application.LoadLevel("test");
 		}
 		if (base.name == "Bouton_Play")
 		{
-			UnityEngine.Application.LoadLevel("newmap");
+			Application.LoadLevel("newmap");
 		}
 		if (base.name == "Bouton_Options")
 		{
-			UnityEngine.Application.LoadLevel("options");
+			Application.LoadLevel("options");
 		}
 		if (base.name == "Options_Back")
 		{
-			UnityEngine.Application.LoadLevel("title");
+			Application.LoadLevel("title");
 		}
 		if (base.name == "TextOptions_Credits")
 		{
-			UnityEngine.Application.LoadLevel("credits");
+			Application.LoadLevel("credits");
 		}
 		if (base.name == "Credits_Back")
 		{
-			UnityEngine.Application.LoadLevel("options");
+			Application.LoadLevel("options");
 		}
 		if (base.name == "Bouton_GameCenter")
 		{
-			UnityEngine.Application.LoadLevel("test");
+			Application.LoadLevel("test");
 		}
 		if (base.name == "TextOptions_Control")
 		{
