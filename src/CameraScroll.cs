@@ -10,11 +10,9 @@ public float LimitY2 = 0.7f;
 public bool inverse;
 
 private Vector3 initPosition;
-private Vector2 _distance;
 private Vector3 _lastMousePosition;
 private Vector3 _firstMousePosition;
 private float _timer;
-private float direction;
 private float _xDistance;
 private float result;
 private float limit;
@@ -56,25 +54,25 @@ void Update () {
 		return;
 	}
 	if(TheCamera != null){
-		Vector3 Limit = TheCamera.camera.ScreenToViewportPoint(Input.mousePosition);
-		if(Limit.y > LimitY1 && Limit.y < LimitY2){
+		Vector3 viewportPoint = TheCamera.camera.ScreenToViewportPoint(Input.mousePosition);
+		if(viewportPoint.y > LimitY1 && viewportPoint.y < LimitY2){
 			if(Input.GetMouseButtonDown(0)){
-				_lastMousePosition.x = Limit.x;
-				_firstMousePosition.x =Limit.x;
+				_lastMousePosition.x = viewportPoint.x;
+				_firstMousePosition.x =viewportPoint.x;
 				_timer = 0;
 				limit = -rightLimit.transform.localPosition.x;
 			}else if(Input.GetMouseButton(0)){
-				if(_lastMousePosition.x != Limit.x){
-					_xDistance = Limit.x - _lastMousePosition.x;
+				if(_lastMousePosition.x != viewportPoint.x){
+					_xDistance = viewportPoint.x - _lastMousePosition.x;
 					result += _xDistance * Screen.width * pixelRatio.x/2;
 				}
-				_lastMousePosition.x = Limit.x;
+				_lastMousePosition.x = viewportPoint.x;
 				_timer += Time.deltaTime;
 			}else if(Input.GetMouseButtonUp(0)){
-				if(Limit.x - _lastMousePosition.x == 0){
+				if(viewportPoint.x - _lastMousePosition.x == 0){
 					_xDistance = 0.0f;
 				}
-				if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - Limit.x) * Screen.width < 5){
+				if(_timer <= 0.2f && Mathf.Abs(_firstMousePosition.x - viewportPoint.x) * Screen.width < 5){
 					_xDistance = 0.0f;
 					return;
 				}

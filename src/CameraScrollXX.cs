@@ -6,7 +6,6 @@ public class CameraScrollXX : MonoBehaviour
     public GameObject CameraScrollX;
     public Vector2 ScreenLimitation;
     public Vector3 TouchOrigin;
-    private int ScrollTouchID = -1;
 
     // Use this for initialization
     void Start () 

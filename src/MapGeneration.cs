@@ -75,8 +75,6 @@ public class MapGeneration : MonoBehaviour
 
 	public static float CameraNewZ;
 
-	private int scene_count;
-
 	public float rx = 1f;
 
 	public float ry = -1f;
