@@ -6,7 +6,7 @@
 using UnityEngine;
 
 public class CreditScrollText : MonoBehaviour {
-	private float lastPostionY;
+	private float lastPositionY;
 	Vector3 currentPosition;
 	private float delta = 0;
 	private float currStrength = 0.0f;
@@ -24,18 +24,18 @@ public class CreditScrollText : MonoBehaviour {
 		currStrength = Mathf.MoveTowards(currStrength, maxStrength, (recoveryRate * Time.deltaTime));
 		if(Input.GetMouseButtonDown(0)){
 			Vector3 nextPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
-			lastPostionY = nextPosition.y;
+			lastPositionY = nextPosition.y;
 			currentPosition = transform.position;
 			delta = 0;
 		}else if(Input.GetMouseButton(0)){
 			Vector3 nextPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 			// The delta is measured from the point where the press began, not from the last frame,
 			// so the text follows the total drag.
-			delta = lastPostionY - nextPosition.y;
+			delta = lastPositionY - nextPosition.y;
 			Vector3 origin = new Vector3(0.5f, currentPosition.y-delta, -25);
 			transform.position = origin;
 		}else if(Input.GetMouseButtonUp(0)){
-			lastPostionY = 0;
+			lastPositionY = 0;
 			currStrength = delta;
 			currentPosition = transform.position;
 		}

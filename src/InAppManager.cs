@@ -111,10 +111,10 @@ public class InAppManager : MonoBehaviour
 		
 		
 		// ставим камеру обратно +25 вправо
-		GameObject cameraex = GameObject.Find("GUI Camera");
+		GameObject guiCamera = GameObject.Find("GUI Camera");
 		// The GUI camera is returned to a fixed position. The shop camera is then hidden and the
 		// main scroll camera is shown again.
-		cameraex.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
+		guiCamera.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
 		
 		MapGeneration.CameraShopX.SetActive(false);
 		

@@ -31,8 +31,8 @@ public class InGameMesh : MonoBehaviour {
 			Debug.Log ("Node="+this.NodePos);
 			// создаем частицы в позиции мешочка
 			var LBoxPos = this.transform.position;
-			GameObject BulletHit = (GameObject)Instantiate(InGame_Script.ParticleExplosion, LBoxPos, Quaternion.identity);
-			BulletHit.SetActive(true);
+			GameObject explosion = (GameObject)Instantiate(InGame_Script.ParticleExplosion, LBoxPos, Quaternion.identity);
+			explosion.SetActive(true);
 			// уничтожение мешочка
 			Destroy (this.gameObject);
 			// запускаем взрыв
@@ -49,9 +49,9 @@ public class InGameMesh : MonoBehaviour {
 			// movement branch below takes over in this same frame.
 			StartMesh = 0.0000001f;
 			
-			BoxCollider2D meshs = GetComponent<BoxCollider2D>();
+			BoxCollider2D box = GetComponent<BoxCollider2D>();
 			// The flame starts at the left edge: with x = 4 and a width of 2, it starts at 3.
-			float xfix = this.transform.position.x - meshs.size.x /2;
+			float xfix = this.transform.position.x - box.size.x /2;
 			float yfix = this.transform.position.y;
 			
 			particle = (GameObject)Instantiate(InGame_Script.ParticleFlames, new Vector3(xfix, yfix, 0f), Quaternion.identity);
@@ -64,8 +64,8 @@ public class InGameMesh : MonoBehaviour {
 			
 
 			// если проходит по пути
-			BoxCollider2D meshs = GetComponent<BoxCollider2D>();
-			float xfix = this.transform.position.x + StartMesh - meshs.size.x /2;
+			BoxCollider2D box = GetComponent<BoxCollider2D>();
+			float xfix = this.transform.position.x + StartMesh - box.size.x /2;
 			float yfix = this.transform.position.y;
 			particle.transform.position = new Vector3(xfix, yfix, 0f);
 			
@@ -74,7 +74,7 @@ public class InGameMesh : MonoBehaviour {
 			StartMesh = StartMesh + 0.5f * Time.deltaTime;
 						
 			// если перешли - уничтожим первый мешочек
-			if (StartMesh >= meshs.size.x /2)
+			if (StartMesh >= box.size.x /2)
 			{
 				Debug.Log (InGame_Script.MeshDynamiteValue);
 				InGame_Script.MeshDynamiteValue = InGame_Script.MeshDynamiteValue -1;
