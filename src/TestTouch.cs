@@ -16,42 +16,42 @@ public class TestTouch : MonoBehaviour
 
 	private void OnMouseDown()
 	{
-		if (base.name == "TextOptions_Cheats")
+		if (name == "TextOptions_Cheats")
 		{
 			GameGlobal.LevelMaxReach = 100;
 			GameGlobal.LevelMax = 100;
 			GameGlobal.GM_ExtraBallsIN = 99;
 			GameGlobal.GM_ExtraShootgunIN = 99;
 		}
-		if (base.name == "Button_Sound_FX")
+		if (name == "Button_Sound_FX")
 		{
 			Application.LoadLevel("test");
 		}
-		if (base.name == "Bouton_Play")
+		if (name == "Bouton_Play")
 		{
 			Application.LoadLevel("newmap");
 		}
-		if (base.name == "Bouton_Options")
+		if (name == "Bouton_Options")
 		{
 			Application.LoadLevel("options");
 		}
-		if (base.name == "Options_Back")
+		if (name == "Options_Back")
 		{
 			Application.LoadLevel("title");
 		}
-		if (base.name == "TextOptions_Credits")
+		if (name == "TextOptions_Credits")
 		{
 			Application.LoadLevel("credits");
 		}
-		if (base.name == "Credits_Back")
+		if (name == "Credits_Back")
 		{
 			Application.LoadLevel("options");
 		}
-		if (base.name == "Bouton_GameCenter")
+		if (name == "Bouton_GameCenter")
 		{
 			Application.LoadLevel("test");
 		}
-		if (base.name == "TextOptions_Control")
+		if (name == "TextOptions_Control")
 		{
 			if (GameGlobal.GM_Control == 0)
 			{
@@ -63,7 +63,7 @@ public class TestTouch : MonoBehaviour
 			}
 			OptionsScript.ChangeOptions();
 		}
-		if (base.name == "TextOptions_Music")
+		if (name == "TextOptions_Music")
 		{
 			if (GameGlobal.GM_Music == 0)
 			{
@@ -75,7 +75,7 @@ public class TestTouch : MonoBehaviour
 			}
 			OptionsScript.ChangeOptions();
 		}
-		if (base.name == "TextOptions_Sound")
+		if (name == "TextOptions_Sound")
 		{
 			if (GameGlobal.GM_Sound == 0)
 			{
@@ -96,7 +96,7 @@ public class TestTouch : MonoBehaviour
 			OptionsScript.ChangeOptions();
 			GameGlobal.SaveProgress();
 		}
-		if (base.name == "TextOptions_Language")
+		if (name == "TextOptions_Language")
 		{
 			GameGlobal.GM_Language++;
 			if (GameGlobal.GM_Language > 4)
@@ -105,15 +105,15 @@ public class TestTouch : MonoBehaviour
 			}
 			OptionsScript.ChangeOptions();
 		}
-		if (base.name == "TextOptions_reset")
+		if (name == "TextOptions_reset")
 		{
 			GameGlobal.GM_Reset_Flag = 1;
 		}
-		if (base.name == "TextOptions_reset_no")
+		if (name == "TextOptions_reset_no")
 		{
 			GameGlobal.GM_Reset_Flag = 2;
 		}
-		if (base.name == "TextOptions_reset_yes")
+		if (name == "TextOptions_reset_yes")
 		{
 			GameGlobal.CurrentLevel = 0;
 			GameGlobal.LevelMax = 100;

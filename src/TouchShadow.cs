@@ -7,7 +7,7 @@ public class TouchShadow : MonoBehaviour
 
 	private void Start()
 	{
-		this.animator = base.GetComponent<Animator>();
+		this.animator = GetComponent<Animator>();
 		this.animator.SetInteger("Anim", 0);
 		GameGlobal.AnimLucky = 0;
 	}
@@ -32,7 +32,7 @@ public class TouchShadow : MonoBehaviour
 
 	private void OnMouseDown()
 	{
-		if (this.animator.GetInteger("Anim") == 0 && base.name == "Anim_Shadow")
+		if (this.animator.GetInteger("Anim") == 0 && name == "Anim_Shadow")
 		{
 			if (GameGlobal.AnimLucky == 0)
 			{

@@ -21,7 +21,7 @@ public class buttontouch : MonoBehaviour
 	{
 		if (GameGlobal.CurrentLevel != 100)
 		{
-			base.StartCoroutine(this.LoadLevelWithIndicator("Level-" + GameGlobal.CurrentLevel.ToString("d3")));
+			StartCoroutine(this.LoadLevelWithIndicator("Level-" + GameGlobal.CurrentLevel.ToString("d3")));
 		}
 		else
 		{
@@ -59,52 +59,52 @@ public class buttontouch : MonoBehaviour
 
 	private void OnMouseDown()
 	{
-		if (base.name == "__InAppShop_1")
+		if (name == "__InAppShop_1")
 		{
-			base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+			transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
 		}
-		if (base.name == "__InAppShop_2")
+		if (name == "__InAppShop_2")
 		{
-			base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+			transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
 		}
 	}
 
 	private void OnMouseExit()
 	{
-		if (base.name == "__InAppShop_1")
+		if (name == "__InAppShop_1")
 		{
-			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			transform.localScale = new Vector3(1f, 1f, 1f);
 		}
-		if (base.name == "__InAppShop_2")
+		if (name == "__InAppShop_2")
 		{
-			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 	}
 
 	private void OnMouseUp()
 	{
-		if (this.timer > 0.02f && base.name == "__InAppShop_1")
+		if (this.timer > 0.02f && name == "__InAppShop_1")
 		{
-			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			transform.localScale = new Vector3(1f, 1f, 1f);
 			InAppManager.PurchaseItem(0);
 		}
-		if (this.timer > 0.02f && base.name == "__InAppShop_2")
+		if (this.timer > 0.02f && name == "__InAppShop_2")
 		{
-			base.transform.localScale = new Vector3(1f, 1f, 1f);
+			transform.localScale = new Vector3(1f, 1f, 1f);
 			InAppManager.PurchaseItem(1);
 		}
-		if (base.name == "GUI_Facebook_JoinUS")
+		if (name == "GUI_Facebook_JoinUS")
 		{
 			Application.OpenURL("http://www.facebook.com/examplestudio");
 			ASE_Flurry.LogEvent("JOIN_US");
 		}
-		if (base.name == "GUI_SOCIAL")
+		if (name == "GUI_SOCIAL")
 		{
 			MapGeneration.FlagDesactiveTouch = 1;
 			GameObject guiCamera = GameObject.Find("GUI Camera");
 			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, -10.34882f, -310f);
 		}
-		if (base.name == "GUI_Shop")
+		if (name == "GUI_Shop")
 		{
 			MapGeneration.FlagDesactiveTouch = 1;
 			GameObject guiCamera = GameObject.Find("GUI Camera");
@@ -113,13 +113,13 @@ public class buttontouch : MonoBehaviour
 			MapGeneration.GO_MainCameraScrollX.SetActive(false);
 			MapGeneration.GO_ShopCameraScrollX.SetActive(true);
 		}
-		if (base.name == "GUI_back_2")
+		if (name == "GUI_back_2")
 		{
 			MapGeneration.FlagDesactiveTouch = 0;
 			GameObject guiCamera = GameObject.Find("GUI Camera");
 			guiCamera.camera.transform.localPosition = new Vector3(-27.89f, 3.29f, -310f);
 		}
-		if (base.name == "GUI_back_3")
+		if (name == "GUI_back_3")
 		{
 			MapGeneration.FlagDesactiveTouch = 0;
 			GameObject guiCamera = GameObject.Find("GUI Camera");
@@ -128,7 +128,7 @@ public class buttontouch : MonoBehaviour
 			MapGeneration.GO_MainCameraScrollX.SetActive(true);
 			MapGeneration.GO_ShopCameraScrollX.SetActive(false);
 		}
-		if (GameGlobal.GM_ExtraBallsIN > 0 && base.name == "GUI_Bonus1")
+		if (GameGlobal.GM_ExtraBallsIN > 0 && name == "GUI_Bonus1")
 		{
 			if (MapGeneration.BonusAnimator.GetInteger("BonusSelection") != 1)
 			{
@@ -143,7 +143,7 @@ public class buttontouch : MonoBehaviour
 				ASE_Flurry.LogEvent("USE_WINCHESTER");
 			}
 		}
-		if (GameGlobal.GM_ExtraShootgunIN > 0 && base.name == "GUI_Bonus2")
+		if (GameGlobal.GM_ExtraShootgunIN > 0 && name == "GUI_Bonus2")
 		{
 			if (MapGeneration.BonusAnimator.GetInteger("BonusSelection") != 2)
 			{
@@ -156,7 +156,7 @@ public class buttontouch : MonoBehaviour
 				MapGeneration.BonusAnimator.SetInteger("BonusSelection", 0);
 			}
 		}
-		if (base.name == "GUI_Menu_Niveau")
+		if (name == "GUI_Menu_Niveau")
 		{
 			GameGlobal.CurrentLevel--;
 			if (GameGlobal.CurrentLevel < 0)
@@ -164,7 +164,7 @@ public class buttontouch : MonoBehaviour
 				GameGlobal.CurrentLevel = 0;
 			}
 		}
-		if (base.name == "GUI_Menu_Choix_Niveau")
+		if (name == "GUI_Menu_Choix_Niveau")
 		{
 			GameGlobal.CurrentLevel++;
 			if (GameGlobal.CurrentLevel > 100)
@@ -172,18 +172,18 @@ public class buttontouch : MonoBehaviour
 				GameGlobal.CurrentLevel = 100;
 			}
 		}
-		if (base.name == "GUI_PAUSE")
+		if (name == "GUI_PAUSE")
 		{
 			InGame_Script.Pause = 1;
 			InGame_Script.pauseCnt = 0;
 		}
-		if (base.name == "GUI_PAUSE_RETURN")
+		if (name == "GUI_PAUSE_RETURN")
 		{
 			InGame_Script.Pause = 0;
 			InGame_Script.ExitPause = 0;
 			InGame_Script.waiting_pause = 0.5f;
 		}
-		if (base.name == "GUI_Play")
+		if (name == "GUI_Play")
 		{
 			InGame_Script.pauseCnt = 0;
 			if (GameGlobal.CurrentLevel > 99)
@@ -193,34 +193,34 @@ public class buttontouch : MonoBehaviour
 			this.PlayLevel();
 			ASE_Flurry.LogEvent("PLAY_BUTTON");
 		}
-		if (base.name == "GUI_back")
+		if (name == "GUI_back")
 		{
 			Application.LoadLevel("title");
 		}
-		if (base.name == "GUI_WIN_BUTTON_NEXT")
+		if (name == "GUI_WIN_BUTTON_NEXT")
 		{
 			GameGlobal.CurrentLevel++;
 			this.PlayLevel();
 			ASE_Flurry.LogEvent("NEXT_LEVEL_BUTTON");
 		}
-		if (base.name == "GUI_WIN_BUTTON_MENU")
+		if (name == "GUI_WIN_BUTTON_MENU")
 		{
 			InGame_Script.pauseCnt = 0;
 			Application.LoadLevel("newmap");
 		}
-		if (base.name == "GUI_WIN_BUTTON_REPLAY")
+		if (name == "GUI_WIN_BUTTON_REPLAY")
 		{
 			InGame_Script.pauseCnt = 0;
 			GameGlobal.FlagReplayInGame = 1;
 			Application.LoadLevel(Application.loadedLevel);
 			ASE_Flurry.LogEvent("RELOAD_LEVEL_BUTTON_" + (GameGlobal.CurrentLevel + 1));
 		}
-		if (base.name == "GUI_Facebook_Login")
+		if (name == "GUI_Facebook_Login")
 		{
 			FacebookMenu.ToggleLoginLogout();
 			ASE_Flurry.LogEvent("LOGIN_FACEBOOK_BUTTON");
 		}
-		if (base.name == "GUI_Facebook_Invitation")
+		if (name == "GUI_Facebook_Invitation")
 		{
 			if (ASE_Facebook.IsConnected())
 			{
@@ -228,7 +228,7 @@ public class buttontouch : MonoBehaviour
 			}
 			ASE_Flurry.LogEvent("INVITATION_FACEBOOK_BUTTON");
 		}
-		if (base.name == "GUI_Facebook_Share")
+		if (name == "GUI_Facebook_Share")
 		{
 			if (ASE_Facebook.IsConnected())
 			{
@@ -236,7 +236,7 @@ public class buttontouch : MonoBehaviour
 			}
 			ASE_Flurry.LogEvent("SHARE_FACEBOOK_BUTTON");
 		}
-		if (base.name == "GUI_Facebook_LeaderBoard")
+		if (name == "GUI_Facebook_LeaderBoard")
 		{
 			ASE_Flurry.LogEvent("LEADERBOARD_BUTTON");
 			VSSocial.ShowLeaderboardUI();
